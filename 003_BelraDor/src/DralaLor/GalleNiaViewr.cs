@@ -169,7 +169,7 @@ namespace DralaLor
         /// <summary>
         /// Builds the printer-choice dialog in code. isPrint stays false unless OK is pressed.
         /// </summary>
-        static BRAVOVIO_PrintSet SetPrinter()
+        public static BRAVOVIO_PrintSet SetPrinter()
         {
             BRAVOVIO_PrintSet ps=new BRAVOVIO_PrintSet();
             ps.isPrint = false;
@@ -273,7 +273,7 @@ namespace DralaLor
 
         }
 
-        struct BRAVOVIO_PrintSet
+        public struct BRAVOVIO_PrintSet
         {
            public bool isPrint;
            public string PrinterName;

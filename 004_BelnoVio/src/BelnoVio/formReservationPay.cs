@@ -547,10 +547,10 @@ namespace BelnoVio
             int ConfigPrintIndex = 0;
             string ReportName = "";
 
-            string reportPath = GalbeTix.EMGSys.strPathReportFinans;
+            string reportPath = GalbeTix.BRAVOVIOSys.strPathReportFinans;
             DralaLor.GalleNiaViewr.GetNameDocumnetsReports(reportPath, reportsArray, true);
 
-            if (EMG_Utils.EMGUtils.OutputList(reportsArray[0], ref ReportName, ref ConfigPrintIndex, "Документи", "Изберете документ"))
+            if (BRAVOVIO_Utils.BRAVOVIOUtils.OutputList(reportsArray[0], ref ReportName, ref ConfigPrintIndex, "Документи", "Изберете документ"))
             {
                 if (ReportName != "")
                 {
@@ -559,7 +559,7 @@ namespace BelnoVio
                     Class_Hotel_Get_Info.GetFirmInfo get_firm = new Class_Hotel_Get_Info.GetFirmInfo(_ID_FIRM);
                     Class_Hotel_Get_Info.GetHotelInfo get_hotel = new Class_Hotel_Get_Info.GetHotelInfo(Form1._ID_HOTEL);
 
-                    DataTable ds = GalbeTix.EMGSys.CreatePrintTableFinans(false);
+                    DataTable ds = GalbeTix.BRAVOVIOSys.CreatePrintTableFinans(false);
 
                     decimal SumSum = 0;
                     for (int i = 0; i < _TBL.Rows.Count; i++)
@@ -755,7 +755,7 @@ namespace BelnoVio
             ffd._OBECT_ID = Form1._ID_HOTEL;
             ffd._fbConnection = Form1.mainConn;
             ffd._strUserName = Form1._USER_NAME;
-            ffd._strReportFile = Application.StartupPath + @"\GalleNia\Factura\Faktura.emgR";
+            ffd._strReportFile = Application.StartupPath + @"\GalleNia\Factura\Faktura.bravovioR";
             ffd._strReportPath = Application.StartupPath + @"\GalleNia\Factura\";
             ffd._delegatSetTable = new TorsaVel.formFacturi.SetTable(Class_Hotel_Utils.fillDataTable);
             ffd._delegateDeleteOrAnuliraneFacturi = new TorsaVel.formFacturi.DeleteOrAnuliraneFacturi(Class_Hotel_Insert.DeleteOrAnuliraneFacturi);
@@ -764,7 +764,7 @@ namespace BelnoVio
             ffd.cmbTypPay.DisplayMember = "Name";
             ffd.cmbTypPay.Text = "в брой";
 
-            DataTable ds = GalbeTix.EMGSys.CreatePrintTableFACTURA(false);
+            DataTable ds = GalbeTix.BRAVOVIOSys.CreatePrintTableFACTURA(false);
 
             for (int i = 0; i < _TBL.Rows.Count; i++)
             {

@@ -1202,7 +1202,7 @@ namespace TorsaVel
 			{
 				DataTable tblFactura = null;
 				tblFactura = CreateDataTableFactura(true);
-				GalleNiaAssembly.GalleNias.BRAVOVIO_PrintSet DeffPrinter = GalleNiaAssembly.GalleNias.GetPrinter();
+				DralaLor.GalleNiaViewr.BRAVOVIO_PrintSet DeffPrinter = DralaLor.GalleNiaViewr.SetPrinter();
 
 				int intCopyCount = 1;
 				// A non-numeric copy count makes TryParse set 0, and then only the original is
@@ -1291,7 +1291,7 @@ namespace TorsaVel
 			{
 				DataTable tblFactura = null;
 				tblFactura = CreateDataTableFactura(true);
-				GalleNiaAssembly.GalleNias.BRAVOVIO_PrintSet DeffPrinter = GalleNiaAssembly.GalleNias.GetPrinter();
+				DralaLor.GalleNiaViewr.BRAVOVIO_PrintSet DeffPrinter = DralaLor.GalleNiaViewr.SetPrinter();
 				DralaLor.GalleNiaViewr.GalleNiaExecute(_strReportFile, true, DeffPrinter.PrinterName, 1, DeffPrinter.Horizontal, tblFactura);
 
 			}

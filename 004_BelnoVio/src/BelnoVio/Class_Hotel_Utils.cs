@@ -1,0 +1,173 @@
+using System;
+using System.Data;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+
+namespace BelnoVio
+{
+    /// <summary>
+    /// Database access on the program's connection Form1.mainConn, and the licence helpers.
+    /// </summary>
+    class Class_Hotel_Utils
+    {
+        /// <summary>
+        /// Opens a connection with these settings and makes it Form1.mainConn. On failure the old
+        /// connection stays and false is returned.
+        /// </summary>
+        public static bool dbConn(string host, string user, string pass, string basepath, string port)
+        {
+            FbConnectionStringBuilder cs = new FbConnectionStringBuilder();
+            cs.DataSource = host;
+            cs.Port = int.Parse(port);
+            cs.Database = basepath;
+            cs.UserID = user;
+            cs.Password = pass;
+            cs.Charset = "UTF8";
+            cs.Pooling = false;
+            FbConnection con = new FbConnection(cs.ToString());
+            try
+            {
+                con.Open();
+            }
+            catch (Exception)
+            {
+                con.Dispose();
+                return false;
+            }
+            if (Form1.mainConn != null)
+                Form1.mainConn.Dispose();
+            Form1.mainConn = con;
+            return true;
+        }
+
+        public static DataTable fillDataTable(string sql)
+        {
+            return fillDataTable(sql, Form1.mainConn);
+        }
+
+        /// <summary>
+        /// An error is shown and gives an empty table.
+        /// </summary>
+        public static DataTable fillDataTable(string sql, FbConnection con)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (FbDataAdapter da = new FbDataAdapter(sql, con))
+                    da.Fill(dt);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Грешка");
+            }
+            return dt;
+        }
+
+        public static bool executeSQL(string sql, string errorMessage)
+        {
+            return executeSQLBig(new string[] { sql }, errorMessage);
+        }
+
+        /// <summary>
+        /// Runs the statements in one transaction; empty slots are skipped. On an error nothing is
+        /// kept and errorMessage is shown.
+        /// </summary>
+        public static bool executeSQLBig(string[] sql, string errorMessage)
+        {
+            FbTransaction tr = null;
+            try
+            {
+                tr = Form1.mainConn.BeginTransaction();
+                foreach (string s in sql)
+                {
+                    if (string.IsNullOrEmpty(s)) continue;
+                    using (FbCommand cmd = new FbCommand(s, Form1.mainConn, tr))
+                        cmd.ExecuteNonQuery();
+                }
+                tr.Commit();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                if (tr != null) tr.Rollback();
+                MessageBox.Show(errorMessage + "\n" + ex.Message, "Грешка");
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Lets through digits, control keys and one decimal point.
+        /// </summary>
+        public static KeyPressEventArgs isDOUBLE(object sender, KeyPressEventArgs e)
+        {
+            if (char.IsDigit(e.KeyChar) || char.IsControl(e.KeyChar))
+                return e;
+            if (e.KeyChar == '.' && !(sender as Control).Text.Contains("."))
+                return e;
+            e.Handled = true;
+            return e;
+        }
+
+        /// <summary>
+        /// Whole years from born to the date to.
+        /// </summary>
+        public static int getYears(DateTime born, DateTime to)
+        {
+            int years = to.Year - born.Year;
+            if (to.Month < born.Month || (to.Month == born.Month && to.Day < born.Day))
+                years--;
+            return years;
+        }
+
+        public static int getDatabaseVersion()
+        {
+            DataTable dt = fillDataTable("SELECT VERSION_DB FROM H_VERSION");
+            if (dt.Rows.Count == 0) return 0;
+            return Convert.ToInt32(dt.Rows[0][0]);
+        }
+
+        #region Licence
+        /// <summary>
+        /// The licence key bytes of this registration version (scr).
+        /// </summary>
+        public static void GenBytesKey(string scr)
+        {
+            using (SHA256 sha = SHA256.Create())
+                Form1.bytesKey = sha.ComputeHash(Encoding.UTF8.GetBytes(scr));
+        }
+
+        /// <summary>
+        /// This installation's public key: derived from the machine, shown to the user for
+        /// registration.
+        /// </summary>
+        public static string get_publicKey()
+        {
+            using (SHA1 sha = SHA1.Create())
+                return Group(sha.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + Form1.programName)), 8);
+        }
+
+        /// <summary>
+        /// True only when glk is the key issued for the public key gpk with bytesKey.
+        /// </summary>
+        public static bool Avn(string gpk, string glk, byte[] bytesKey)
+        {
+            if (string.IsNullOrEmpty(glk) || bytesKey == null) return false;
+            using (HMACSHA256 h = new HMACSHA256(bytesKey))
+                return Group(h.ComputeHash(Encoding.UTF8.GetBytes(gpk)), 10) == glk.Trim().ToUpperInvariant();
+        }
+
+        private static string Group(byte[] b, int count)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < count; i++)
+            {
+                if (i > 0 && i % 2 == 0) sb.Append('-');
+                sb.Append(b[i].ToString("X2"));
+            }
+            return sb.ToString();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace BelnoVio
+{
+    public class formHotelFinans : Form
+    {
+        public string _ID_HOTEL = "";
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BelnoVio
+{
+    public class formUsers : Form
+    {
+    }
+}
