@@ -5,13 +5,17 @@ set -e
 cd "$(dirname "$0")"
 . .ci/services.sh
 dotnet build Hotel.slnx
-rm -f /var/lib/firebird/3.0/data/test_*.fdb
+# The tests' own databases go to a folder of this run, removed afterwards.
+export HOTEL_DB_DIR=/var/lib/firebird/3.0/data/tests-$$
+install -d -o firebird -g firebird "$HOTEL_DB_DIR"
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+log=$(mktemp)
 set +e
-mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none | tee /tmp/hotel-tests.log
+mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none | tee "$log"
 rc=${PIPESTATUS[0]}
+rm -rf "$HOTEL_DB_DIR"
 set -e
-summary=$(grep -E "Total: [0-9]+" /tmp/hotel-tests.log | tail -1)
+summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(( errors + $(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/') ))
