@@ -52,10 +52,31 @@ namespace BelnoVio
         /// </summary>
         public static DataTable fillDataTable(string sql, FbConnection con)
         {
+            return fill(new FbCommand(sql, con));
+        }
+
+        /// <summary>
+        /// sql whose values are the parameters @p0, @p1, ... in the order of values.
+        /// </summary>
+        public static DataTable fillDataTableWith(string sql, params object[] values)
+        {
+            return fill(command(sql, null, values));
+        }
+
+        private static FbCommand command(string sql, FbTransaction tr, object[] values)
+        {
+            FbCommand cmd = new FbCommand(sql, Form1.mainConn, tr);
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+            return cmd;
+        }
+
+        private static DataTable fill(FbCommand cmd)
+        {
             DataTable dt = new DataTable();
             try
             {
-                using (FbDataAdapter da = new FbDataAdapter(sql, con))
+                using (FbDataAdapter da = new FbDataAdapter(cmd))
                     da.Fill(dt);
             }
             catch (Exception ex)
@@ -71,10 +92,23 @@ namespace BelnoVio
         }
 
         /// <summary>
+        /// sql whose values are the parameters @p0, @p1, ... in the order of values.
+        /// </summary>
+        public static bool executeSQLWith(string sql, string errorMessage, params object[] values)
+        {
+            return execute(new string[] { sql }, errorMessage, values);
+        }
+
+        /// <summary>
         /// Runs the statements in one transaction; empty slots are skipped. On an error nothing is
         /// kept and errorMessage is shown.
         /// </summary>
         public static bool executeSQLBig(string[] sql, string errorMessage)
+        {
+            return execute(sql, errorMessage, new object[0]);
+        }
+
+        private static bool execute(string[] sql, string errorMessage, object[] values)
         {
             FbTransaction tr = null;
             try
@@ -83,7 +117,7 @@ namespace BelnoVio
                 foreach (string s in sql)
                 {
                     if (string.IsNullOrEmpty(s)) continue;
-                    using (FbCommand cmd = new FbCommand(s, Form1.mainConn, tr))
+                    using (FbCommand cmd = command(s, tr, values))
                         cmd.ExecuteNonQuery();
                 }
                 tr.Commit();
