@@ -62,7 +62,7 @@ namespace BelnoVio
             this.txtFile.Size = new Size(300, 20);
             this.txtFile.Text = Path.Combine(Application.StartupPath, "BNav.txt");
             btnFile.Location = new Point(505, 78);
-            btnFile.Size = new Size(30, 21);
+            btnFile.Size = new Size(35, 23);
             btnFile.Text = "...";
             btnFile.Click += new EventHandler(this.btnFile_Click);
             this.Controls.Add(btnFile);

@@ -101,8 +101,8 @@ namespace BelnoVio
         private void AddField(string text, Control c, int x, int y)
         {
             AddLabel(text, x, y + 3);
-            c.Location = new Point(x + 120, y);
-            c.Size = new Size(170, 21);
+            c.Location = new Point(x + 130, y);
+            c.Size = new Size(165, 21);
             this.Controls.Add(c);
         }
 
@@ -138,7 +138,7 @@ namespace BelnoVio
             g.AllowUserToAddRows = false;
             g.AllowUserToDeleteRows = false;
             g.ReadOnly = true;
-            g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             g.BackgroundColor = Color.White;
             g.ColumnHeadersDefaultCellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
             g.MultiSelect = false;
@@ -159,7 +159,10 @@ namespace BelnoVio
             for (int i = 0; i < captions.Length && i < g.Columns.Count; i++)
                 g.Columns[i].HeaderText = captions[i];
             foreach (DataGridViewColumn c in g.Columns)
+            {
                 if (c.ValueType == typeof(decimal)) c.DefaultCellStyle.Format = "N2";
+                if (c.ValueType == typeof(DateTime)) c.DefaultCellStyle.Format = Form1.formatDate;
+            }
         }
 
         /// <summary>
