@@ -117,13 +117,13 @@ namespace LorbeNia
                 else
                 {
                     MessageBox.Show("Не са подадени данни за печат!");
-                    Application.Exit();
+                    Close(); return;
                 }
             }
             catch
             {
                 MessageBox.Show("Не са подадени данни за печат!");
-                Application.Exit();
+                Close(); return;
             }
             
             // The settings file is looked up next to the executable, not in the working directory.
@@ -135,7 +135,7 @@ namespace LorbeNia
             if (use_opt=="")
             {
                 MessageBox.Show("Няма настройка за фискалните устройства!");
-                Application.Exit();
+                Close(); return;
             }
 
             // A driver name is required only for the external-driver option.
@@ -144,7 +144,7 @@ namespace LorbeNia
                 if (driver == "")
                 {
                     MessageBox.Show("Няма настройка за фискалните устройства!");
-                    Application.Exit();
+                    Close(); return;
                 }
             }
 
