@@ -11,7 +11,7 @@ namespace Tests
 {
     public class FiscalTests
     {
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
