@@ -67,7 +67,8 @@ namespace GalleNiaAssembly
                 new ToolStripSeparator(),
                 new ToolStripButton("Страница", null, delegate { propertyGrid1.SelectedObject = _pageProperty; }),
                 new ToolStripLabel("Поле:"),
-                this.cmbField });
+                this.cmbField,
+                new ToolStripButton("Изход", null, delegate { Close(); }) });
             this.btnPreview.Enabled = _table != null;
 
             this.cmbField.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -133,6 +134,7 @@ namespace GalleNiaAssembly
                     {
                         c.Parent = _bands[i];
                         c.Enter += new EventHandler(element_Enter);
+                        if (c is bravovio_DrawText) ShowField((bravovio_DrawText)c);
                     }
                 }
             }
@@ -190,8 +192,7 @@ namespace GalleNiaAssembly
         }
 
         /// <summary>
-        /// Binds the chosen element to the column; a bound text shows the column name while
-        /// designing.
+        /// Binds the chosen element to the column.
         /// </summary>
         private void cmbField_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -200,12 +201,21 @@ namespace GalleNiaAssembly
             if (_selected is bravovio_DrawText)
             {
                 ((bravovio_DrawText)_selected).FieldName = field;
-                if (field != "" && !(_selected is bravovio_DrawDateTime)) _selected.Text = "[" + field + "]";
+                ShowField((bravovio_DrawText)_selected);
             }
             if (_selected is BRAVOVIOChekBox.bravovio_drawCheckBox) ((BRAVOVIOChekBox.bravovio_drawCheckBox)_selected).FieldName = field;
             if (_selected is BRAVOVIOShape.bravovio_Shape) ((BRAVOVIOShape.bravovio_Shape)_selected).Field = field;
             _selected.Refresh();
             propertyGrid1.Refresh();
+        }
+
+        /// <summary>
+        /// A text bound to a column shows the column name while designing (its Text is not
+        /// printed).
+        /// </summary>
+        private static void ShowField(bravovio_DrawText c)
+        {
+            if (c.FieldName != "" && !(c is bravovio_DrawDateTime)) c.Text = "[" + c.FieldName + "]";
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
