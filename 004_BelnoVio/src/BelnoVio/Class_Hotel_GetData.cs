@@ -346,7 +346,7 @@ namespace BelnoVio
                 _struct.Id_PriceList = "";
                 _struct.Pricelist = "";
                 int _isDDS = 0;
-                if (dt.Rows[i]["ID"].ToString() == "да") _isDDS = 1;
+                if (dt.Rows[i]["DDS_N"].ToString() != "") _isDDS = 1;
                 _struct.IsDDS = _isDDS.ToString();
                 _struct.IsFirma = "";
                 _struct.FacturaNo = dt.Rows[i]["FACT_N"].ToString();

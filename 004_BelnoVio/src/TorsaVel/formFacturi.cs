@@ -145,7 +145,7 @@ namespace TorsaVel
 
 			// These are the four VAT groups offered in the pick list. Their rates come from
 			// GetProcentVatGroup.
-			listDanGroup.Items.Add("A");
+			listDanGroup.Items.Add("А");
 			listDanGroup.Items.Add("Б");
 			listDanGroup.Items.Add("В");
 			listDanGroup.Items.Add("Г");
@@ -358,7 +358,7 @@ namespace TorsaVel
 		/// </summary>
 		private decimal GetProcentVatGroup(string strDanGroup)
 		{
-			if (strDanGroup == "A") return _A;
+			if (strDanGroup == "А") return _A;
 			else if (strDanGroup == "Б") return _B;
 			else if (strDanGroup == "В") return _V;
 			else if (strDanGroup == "Г") return _G;
@@ -636,8 +636,8 @@ namespace TorsaVel
 
 				txtFacturaNo.Text = BRAVOVIO_Utils.BRAVOVIOUtils.FillEmptyChar(frmSaved.factura.NomerF, 10, true, true, "0");
 
-				dtDateFactura.Text = frmSaved.factura.DataF;
-				dtDateDanSubitie.Text = frmSaved.factura.DataSub;
+				dtDateFactura.Value = DateTime.Parse(frmSaved.factura.DataF);
+				dtDateDanSubitie.Value = DateTime.Parse(frmSaved.factura.DataSub);
 				txtMyastoNaIzdavane.Text = frmSaved.factura.Mestoizdavane;
 
 				// "0" is a debit note and "1" a credit note, matching GetTypIzvestie.
@@ -1266,7 +1266,7 @@ namespace TorsaVel
 					gridSdrFactura["PriceDDS", i].Value.ToString(),
 					gridSdrFactura["VatGroup", i].Value.ToString(),
 					"0",
-					gridSdrFactura["Suma", i].Value.ToString(),
+					(decimal.Parse(gridSdrFactura["PriceDDS", i].Value.ToString()) * decimal.Parse(gridSdrFactura["Kol", i].Value.ToString())).ToString("F2"),
 					decBroi,
 					decTalon,
 					DecVaucer,

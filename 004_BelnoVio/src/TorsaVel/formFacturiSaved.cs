@@ -390,8 +390,8 @@ namespace TorsaVel
 
 			// Both date pickers are set to today while the time pickers keep their designer values
 			// 00:00:00 and 23:59:59. The first search therefore covers the whole current day.
-			this.dtDateDo.Text = DateTime.Now.Date.ToString();
-			this.dtDateOt.Text = this.dtDateDo.Text;
+			this.dtDateDo.Value = DateTime.Now.Date;
+			this.dtDateOt.Value = this.dtDateDo.Value;
             bCon = new BindingContext();
             bCon = this.BindingContext;
 		}
