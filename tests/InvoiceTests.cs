@@ -18,7 +18,8 @@ namespace Tests
                 "INSERT INTO H_HOTEL (ID,NAME) VALUES (1,'Хотел')",
                 "INSERT INTO H_BUILDING (ID,ID_HOTEL,NAME) VALUES (1,1,'Сграда')",
                 "UPDATE H_FIRMS SET NAME='Хотел ООД', EIK='111', DDS_N='BG111', GRAD='Варна', FACT_N=41, FACT_N_PRO=7 WHERE ID=0",
-                "INSERT INTO H_FIRMS (ID,NAME,EIK,GRAD,IS_HOTEL_FIRM) VALUES (2,'Клиент ЕООД','222','София',2)" }, "");
+                "INSERT INTO H_FIRMS (ID,NAME,EIK,GRAD,IS_HOTEL_FIRM) VALUES (2,'Клиент ЕООД','222','София',2)",
+                "INSERT INTO H_FIRMS (ID,NAME,IS_HOTEL_FIRM,FACT_N) VALUES (3,'Хотелска фирма',1,900)" }, "");
             Form1._ID_USER = "0";
             Form1._ID_HOTEL = "1";
             Form1._ID_BUILDING = "1";
@@ -137,6 +138,7 @@ namespace Tests
                 Click(f, "Запис");
                 Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_FACTURI"));
                 Ui.Find<ComboBox>(f, c => c.Name == "cmbFirmaPoluchatel").SelectedValue = 2;
+                f.cmbTypPay.Text = "банков превод";
                 Click(f, "Запис");
             });
             Assert.Equal(3, seen.Count);
@@ -144,9 +146,12 @@ namespace Tests
             Assert.Equal(34.70m, Convert.ToDecimal(Db.Scalar("SELECT SUM(KOL*PRICESDDS) FROM H_FACTURI_SDR")));
             Assert.Equal(42, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=0"));
 
-            // Reopened from the saved list, the second line's quantity changed, saved again.
+            // With another issuer chosen and "Нова", reopened from the saved list, the second line's
+            // quantity changed, saved again.
             FromMenu(f =>
             {
+                Ui.Find<ComboBox>(f, c => c.Name == "cmbNachiFirmi").SelectedValue = 3;
+                Click(f, "Нова");
                 Click(f, "Редакция фактура");
                 DataGridView grid = Ui.Find<DataGridView>(f, g => true);
                 Assert.Equal("0000000041", Text(f, "txtFacturaNo"));
@@ -161,7 +166,7 @@ namespace Tests
                 Click(saved, "Покажи");
                 Click(saved, "Редакция");
             });
-            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI WHERE NOMER=41"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI WHERE NOMER=41 AND TYPPLACHTANE=2"));
             Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_FACTURI_SDR"));
             Assert.Equal(3, Db.Count("SELECT KOL FROM H_FACTURI_SDR WHERE ARTICUL='Закуска'"));
             Assert.Equal(42, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=0"));

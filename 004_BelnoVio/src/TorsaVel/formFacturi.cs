@@ -646,7 +646,7 @@ namespace TorsaVel
 
 				txtKumFacturaNO.Text = frmSaved.factura.ToFactura;
 				txtOpisanieIzvestie.Text = frmSaved.factura.OpisanieIzvestie;
-				cmbTypPay.SelectedValue = frmSaved.factura.TypPlachatane;
+				cmbTypPay.SelectedValue = int.Parse(frmSaved.factura.TypPlachatane);
 
 				// A stored ground equal to the checkbox caption checks that box. Any other
 				// non-empty text is treated as a free-text ground.
@@ -714,6 +714,9 @@ namespace TorsaVel
 
 			rbtnProFormFactura.Enabled = true;
 			rbtnFactura.Enabled = true;
+			// Detached first, so that a clear outside edit mode does not attach them twice.
+			cmbNachiFirmi.SelectedIndexChanged -= new EventHandler(cmbNachiFirmi_SelectedIndexChanged);
+			cmbFirmaPoluchatel.SelectedIndexChanged -= new EventHandler(cmbFirmaPoluchatel_SelectedIndexChanged);
 			cmbNachiFirmi.SelectedIndexChanged += new EventHandler(cmbNachiFirmi_SelectedIndexChanged);
 			cmbFirmaPoluchatel.SelectedIndexChanged += new EventHandler(cmbFirmaPoluchatel_SelectedIndexChanged);
 
