@@ -1496,6 +1496,7 @@ namespace BelnoVio
 
         private void toolStripMenuItem27_Click(object sender, EventArgs e)
         {
+            if (!checkHotelBuild()) return;
             Class_Hotel_Stored_Pro.sp_Facturi_Hotel();
             string sPath = otchetDir + "H_SP_FACTURI_HOTEL";
             string stored_pro = "H_SP_FACTURI_HOTEL(@d,@d1,@ID_HOTEL_P)";
@@ -1638,6 +1639,7 @@ namespace BelnoVio
 
         private void свободниУслугиToolStripMenuItem1_Click(object sender, EventArgs e)
         {
+            if (!checkHotelBuild()) return;
             Class_Hotel_Stored_Pro.sp_Free_Uslugi_Hotel();
             string sPath = otchetDir + "H_SP_FREE_USLUGI_HOTEL";
             string stored_pro = "H_SP_FREE_USLUGI_HOTEL(@d,@d1,@ID_HOTEL_P)";
