@@ -154,7 +154,7 @@ namespace CarlosAg.ExcelXmlWriter
             {
                 x.WriteStartDocument();
                 x.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
-                x.WriteStartElement("Workbook", SS);
+                x.WriteStartElement("", "Workbook", SS);
                 x.WriteAttributeString("xmlns", "o", null, O);
                 x.WriteAttributeString("xmlns", "ss", null, SS);
 
@@ -164,32 +164,32 @@ namespace CarlosAg.ExcelXmlWriter
                 x.WriteElementString("Created", O, Properties.Created.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
                 x.WriteEndElement();
 
-                x.WriteStartElement("Styles", SS);
+                x.WriteStartElement("", "Styles", SS);
                 foreach (WorksheetStyle s in Styles)
                     WriteStyle(x, s);
                 x.WriteEndElement();
 
                 foreach (Worksheet w in Worksheets)
                 {
-                    x.WriteStartElement("Worksheet", SS);
-                    x.WriteAttributeString("Name", SS, w.Name);
-                    x.WriteStartElement("Table", SS);
+                    x.WriteStartElement("", "Worksheet", SS);
+                    x.WriteAttributeString("ss", "Name", SS, w.Name);
+                    x.WriteStartElement("", "Table", SS);
                     foreach (WorksheetColumn c in w.Table.Columns)
                     {
-                        x.WriteStartElement("Column", SS);
-                        x.WriteAttributeString("Width", SS, c.Width.ToString());
+                        x.WriteStartElement("", "Column", SS);
+                        x.WriteAttributeString("ss", "Width", SS, c.Width.ToString());
                         x.WriteEndElement();
                     }
                     foreach (WorksheetRow r in w.Table.Rows)
                     {
-                        x.WriteStartElement("Row", SS);
+                        x.WriteStartElement("", "Row", SS);
                         foreach (WorksheetCell c in r.Cells)
                         {
-                            x.WriteStartElement("Cell", SS);
-                            if (c.MergeAcross > 0) x.WriteAttributeString("MergeAcross", SS, c.MergeAcross.ToString());
-                            if (c.StyleID != null) x.WriteAttributeString("StyleID", SS, c.StyleID);
-                            x.WriteStartElement("Data", SS);
-                            x.WriteAttributeString("Type", SS, "String");
+                            x.WriteStartElement("", "Cell", SS);
+                            if (c.MergeAcross > 0) x.WriteAttributeString("ss", "MergeAcross", SS, c.MergeAcross.ToString());
+                            if (c.StyleID != null) x.WriteAttributeString("ss", "StyleID", SS, c.StyleID);
+                            x.WriteStartElement("", "Data", SS);
+                            x.WriteAttributeString("ss", "Type", SS, "String");
                             x.WriteString(c.Text ?? "");
                             x.WriteEndElement();
                             x.WriteEndElement();
@@ -205,38 +205,38 @@ namespace CarlosAg.ExcelXmlWriter
 
         static void WriteStyle(XmlWriter x, WorksheetStyle s)
         {
-            x.WriteStartElement("Style", SS);
-            x.WriteAttributeString("ID", SS, s.ID);
+            x.WriteStartElement("", "Style", SS);
+            x.WriteAttributeString("ss", "ID", SS, s.ID);
             if (s.Alignment.Horizontal.HasValue)
             {
-                x.WriteStartElement("Alignment", SS);
-                x.WriteAttributeString("Horizontal", SS, s.Alignment.Horizontal.Value.ToString());
+                x.WriteStartElement("", "Alignment", SS);
+                x.WriteAttributeString("ss", "Horizontal", SS, s.Alignment.Horizontal.Value.ToString());
                 x.WriteEndElement();
             }
             if (s.Borders.Count > 0)
             {
-                x.WriteStartElement("Borders", SS);
+                x.WriteStartElement("", "Borders", SS);
                 foreach (WorksheetStyleBorder b in s.Borders)
                 {
-                    x.WriteStartElement("Border", SS);
-                    x.WriteAttributeString("Position", SS, b.Position.ToString());
-                    x.WriteAttributeString("LineStyle", SS, b.LineStyle.ToString());
-                    x.WriteAttributeString("Weight", SS, b.Weight.ToString());
+                    x.WriteStartElement("", "Border", SS);
+                    x.WriteAttributeString("ss", "Position", SS, b.Position.ToString());
+                    x.WriteAttributeString("ss", "LineStyle", SS, b.LineStyle.ToString());
+                    x.WriteAttributeString("ss", "Weight", SS, b.Weight.ToString());
                     x.WriteEndElement();
                 }
                 x.WriteEndElement();
             }
-            x.WriteStartElement("Font", SS);
-            if (s.Font.FontName != null) x.WriteAttributeString("FontName", SS, s.Font.FontName);
-            if (s.Font.Size > 0) x.WriteAttributeString("Size", SS, s.Font.Size.ToString());
-            if (s.Font.Bold) x.WriteAttributeString("Bold", SS, "1");
-            if (s.Font.Color != null) x.WriteAttributeString("Color", SS, s.Font.Color);
+            x.WriteStartElement("", "Font", SS);
+            if (s.Font.FontName != null) x.WriteAttributeString("ss", "FontName", SS, s.Font.FontName);
+            if (s.Font.Size > 0) x.WriteAttributeString("ss", "Size", SS, s.Font.Size.ToString());
+            if (s.Font.Bold) x.WriteAttributeString("ss", "Bold", SS, "1");
+            if (s.Font.Color != null) x.WriteAttributeString("ss", "Color", SS, s.Font.Color);
             x.WriteEndElement();
             if (s.Interior.Color != null || s.Interior.Pattern.HasValue)
             {
-                x.WriteStartElement("Interior", SS);
-                if (s.Interior.Color != null) x.WriteAttributeString("Color", SS, s.Interior.Color);
-                if (s.Interior.Pattern.HasValue) x.WriteAttributeString("Pattern", SS, s.Interior.Pattern.Value.ToString());
+                x.WriteStartElement("", "Interior", SS);
+                if (s.Interior.Color != null) x.WriteAttributeString("ss", "Color", SS, s.Interior.Color);
+                if (s.Interior.Pattern.HasValue) x.WriteAttributeString("ss", "Pattern", SS, s.Interior.Pattern.Value.ToString());
                 x.WriteEndElement();
             }
             x.WriteEndElement();
