@@ -169,6 +169,7 @@ namespace BRAVOVIOFormInformation
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            gridFields.EndEdit();
             string name = txtName.Text.Trim();
             if (name == "" || name == _mainSp || name.IndexOfAny("\\/:*?\"<>|".ToCharArray()) >= 0)
             {
