@@ -1,8 +1,15 @@
-using System.Windows.Forms;
-
 namespace BelnoVio
 {
-    public class formPartners : Form
+    /// <summary>
+    /// Фирми и Партньори: the partners (IS_HOTEL_FIRM 2, with their partner type), deleted
+    /// through Delete_Partnet.
+    /// </summary>
+    public class formPartners : formHotelFirms
     {
+        public formPartners()
+        {
+            typeFirm = 2;
+            this.Text = "Фирми и партньори";
+        }
     }
 }

@@ -84,9 +84,8 @@ namespace BelnoVio
 			// every write made so far and nothing is committed.
 			command.Transaction = Form1.mainConn.BeginTransaction();
 
-			// The stored procedure is handed 1 only with the first list entry and 0 with every
-			// later one, so a checked first entry is the one call that receives 1; the value goes
-			// to H_SAVE_USER_SETT unexplained here. Unchecked entries make no call.
+			// The first checked entry hands H_SAVE_USER_SETT 1, which clears the old rights;
+			// with none checked the old rights are cleared here.
 			int Int = 1;
 			for (int i = 0; i < chkList.Items.Count; i++)
 			{
@@ -97,8 +96,16 @@ namespace BelnoVio
 						command.Transaction.Rollback();
 						return;
 					}
+					Int = 0;
 				}
-				Int = 0;
+			}
+			if (Int == 1)
+			{
+				command.CommandType = CommandType.Text;
+				command.CommandText = "DELETE FROM H_USERS_SET WHERE ID_USER=@IdUser";
+				command.Parameters.Clear();
+				command.Parameters.Add("@IdUser", FbDbType.BigInt).Value = idUser;
+				command.ExecuteNonQuery();
 			}
 			command.Transaction.Commit();
 		}
@@ -159,11 +166,11 @@ namespace BelnoVio
 
 				// Setting the hotel first reloads the cash-desk list through SelectedIndexChanged,
 				// so TO_KASA must be applied after it.
-				comboHotel.SelectedValue = dt.Rows[0]["TO_HOTEL"].ToString();
-				comboKasa.SelectedValue = dt.Rows[0]["TO_KASA"].ToString();
+				comboHotel.SelectedValue = dt.Rows[0]["TO_HOTEL"];
+				comboKasa.SelectedValue = dt.Rows[0]["TO_KASA"];
 			}
-			comboFactBroi.SelectedValue = dt.Rows[0]["TO_FACT_BROIACH"].ToString();
-			comboFactBroiPro.SelectedValue = dt.Rows[0]["TO_FACT_BROIACH_PRO"].ToString();
+			comboFactBroi.SelectedValue = dt.Rows[0]["TO_FACT_BROIACH"];
+			comboFactBroiPro.SelectedValue = dt.Rows[0]["TO_FACT_BROIACH_PRO"];
 		}
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
