@@ -106,7 +106,10 @@ namespace BelnoVio
             }
             grid.DataSource = Class_Hotel_GetData.get_TABLE_Clients("WHERE ID<>0 ORDER BY NAME");
             foreach (DataGridViewColumn c in grid.Columns)
+            {
                 c.Visible = c.Name == "NAME" || c.Name == "EGN" || c.Name == "GRAD";
+                c.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
             grid.Columns["NAME"].HeaderText = "Име";
             grid.Columns["EGN"].HeaderText = "ЕГН";
             grid.Columns["GRAD"].HeaderText = "Град";

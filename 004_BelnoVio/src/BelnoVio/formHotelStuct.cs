@@ -290,7 +290,7 @@ namespace BelnoVio
 
         private bool confirm(string what)
         {
-            return MessageBox.Show("Да се изтрие ли " + what + " с всичко в нея?", "Изтриване", MessageBoxButtons.YesNo) == DialogResult.Yes;
+            return MessageBox.Show("Да се изтрие ли " + what + "?", "Изтриване", MessageBoxButtons.YesNo) == DialogResult.Yes;
         }
 
         private void btnSaveHotel_Click(object sender, EventArgs e)
@@ -314,7 +314,7 @@ namespace BelnoVio
 
         private void btnDeleteHotel_Click(object sender, EventArgs e)
         {
-            if (idHotel == "" || !confirm("хотел \"" + txtHotelName.Text + "\"")) return;
+            if (idHotel == "" || !confirm("хотел \"" + txtHotelName.Text + "\" със всичките му сгради, етажи и стаи")) return;
             Class_Hotel_Delete.Delete_Hotel(idHotel);
             show(gridHotel, Class_Hotel_GetData.get_TABLE_Hotels(_HOTEL_WHERE + " ORDER BY ID"), "NAME", "Хотел");
             hotelSelected();
@@ -343,7 +343,7 @@ namespace BelnoVio
 
         private void btnDeleteBuilding_Click(object sender, EventArgs e)
         {
-            if (idBuilding == "" || !confirm("сграда \"" + txtBuildingName.Text + "\"")) return;
+            if (idBuilding == "" || !confirm("сграда \"" + txtBuildingName.Text + "\" с етажите и стаите ѝ")) return;
             Class_Hotel_Delete.Delete_Building(idBuilding);
             hotelSelected();
         }
@@ -362,7 +362,7 @@ namespace BelnoVio
 
         private void btnDeleteFloar_Click(object sender, EventArgs e)
         {
-            if (idFloar == "" || !confirm("етаж " + text(current(gridFloar), "TAG_ROOM") + " и стаите")) return;
+            if (idFloar == "" || !confirm("етаж " + text(current(gridFloar), "TAG_ROOM") + " със стаите му")) return;
             Class_Hotel_Delete.Delete_Floar(idFloar);
             buildingSelected();
         }

@@ -34,7 +34,7 @@ namespace BelnoVio
             tool.Items.Add(new ToolStripButton("Изход", res_images.exit, delegate { Close(); }));
             grid = new DataGridView();
             grid.Location = new Point(5, 50);
-            grid.Size = new Size(430, 250);
+            grid.Size = new Size(510, 250);
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
             grid.MultiSelect = false;
@@ -50,7 +50,7 @@ namespace BelnoVio
             txtPass.PasswordChar = '*';
             this.Controls.Add(tool);
             this.BackColor = Color.White;
-            this.ClientSize = new Size(440, 390);
+            this.ClientSize = new Size(520, 390);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -78,7 +78,10 @@ namespace BelnoVio
         {
             grid.DataSource = Class_Hotel_GetData.get_USERS("ORDER BY ID");
             foreach (DataGridViewColumn c in grid.Columns)
+            {
                 c.Visible = c.Name == "USER_NAME" || c.Name == "FULL_NAME";
+                c.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
             grid.Columns["USER_NAME"].HeaderText = "Потребител";
             grid.Columns["FULL_NAME"].HeaderText = "Име";
         }
@@ -112,7 +115,10 @@ namespace BelnoVio
                 ok = Class_Hotel_Utils.executeSQLWith("INSERT INTO H_USERS (ID,USER_NAME,FULL_NAME,PASS) VALUES (NEXT VALUE FOR H_GEN_H_USERS,@p0,@p1,@p2)", "Грешка при въвеждането на потребителя!", txtUser.Text.Trim(), txtFullName.Text.Trim(), txtPass.Text);
             else
                 ok = Class_Hotel_Utils.executeSQLWith("UPDATE H_USERS SET USER_NAME=@p0,FULL_NAME=@p1,PASS=@p2 WHERE ID=@p3", "Грешка при записа на потребителя!", txtUser.Text.Trim(), txtFullName.Text.Trim(), txtPass.Text, id);
-            if (ok) showUsers();
+            if (!ok) return;
+            showUsers();
+            // A new user is the last row: selected, so that its rights can be set next.
+            if (id == "") grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["USER_NAME"];
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
