@@ -844,20 +844,20 @@ namespace BelnoVio
             if (comboPayType.SelectedValue.ToString() == "6")
                 c6 = Convert.ToDecimal(txtPaySum1.Text);
 
-            // The second payment type is checked after the first. If both combos select the same
-            // type, the second sum overwrites the first instead of adding to it.
+            // The second payment type is checked after the first; when both combos select the same
+            // type, the two sums are added.
             if (comboPayType1.SelectedValue.ToString() == "1")
-                cash = Convert.ToDecimal(txtPaySum2.Text);
+                cash += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "2")
-                chek = Convert.ToDecimal(txtPaySum2.Text);
+                chek += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "3")
-                debit = Convert.ToDecimal(txtPaySum2.Text);
+                debit += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "4")
-                c4 = Convert.ToDecimal(txtPaySum2.Text);
+                c4 += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "5")
-                c5 = Convert.ToDecimal(txtPaySum2.Text);
+                c5 += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "6")
-                c6 = Convert.ToDecimal(txtPaySum2.Text);
+                c6 += Convert.ToDecimal(txtPaySum2.Text);
 
             FormPrint ffb = new FormPrint();
             DataTable tbl = FormPrint._CreateTable();
