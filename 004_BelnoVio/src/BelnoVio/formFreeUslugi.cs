@@ -60,6 +60,7 @@ namespace BelnoVio
             AddField(this, "Начин на плащане:", this.comboPayType, 450, 12);
             this.checkFiscal.Text = "Фискален бон";
             this.checkFiscal.Checked = true;
+            this.checkFiscal.AutoSize = true;
             this.checkFiscal.Location = new Point(580, 40);
             this.lblSum.AutoSize = true;
             this.lblSum.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);

@@ -20,6 +20,8 @@ namespace BelnoVio
         private NumericUpDown numBroi;
         private ComboBox comboOtstapka;
         private Label lblSum;
+        private DataTable stays;
+        private DataTable bill = Class_Hotel_GetData.CREATE_SMETKA_TABLE();
 
         public formNapuskasti()
         {
@@ -30,27 +32,27 @@ namespace BelnoVio
         {
             this.toolStrip1 = new ToolStrip();
             this.lblSum = new Label();
-            this.gridStays = formHotelFinans.NewGrid(new Point(140, 10), new Size(610, 200));
-            this.gridBill = formHotelFinans.NewGrid(new Point(140, 310), new Size(610, 180));
+            this.gridStays = formHotelFinans.NewGrid(new Point(170, 10), new Size(620, 200));
+            this.gridBill = formHotelFinans.NewGrid(new Point(170, 310), new Size(620, 180));
             this.gridStays.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.gridStays.SelectionChanged += delegate { ShowBill(); };
             this.SuspendLayout();
             this.toolStrip1.AutoSize = false;
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
-            this.toolStrip1.Size = new Size(130, 520);
+            this.toolStrip1.Size = new Size(160, 500);
             this.toolStrip1.Items.Add(formHotelFinans.NewButton("Сметка", res_images.Money_32x32, this.btnPay_Click));
             this.toolStrip1.Items.Add(formHotelFinans.NewButton("Добави услуга", res_images.Database_Add_24, this.btnUsluga_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
             this.toolStrip1.Items.Add(formHotelFinans.NewButton("Напускане", res_images.next_32, this.btnNapuska_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
             this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
-            formFreeUslugi.AddUslugaFields(this, 140, 220, out comboUsluga, out numBroi, out comboOtstapka);
+            formFreeUslugi.AddUslugaFields(this, 170, 220, out comboUsluga, out numBroi, out comboOtstapka);
             this.lblSum.AutoSize = true;
             this.lblSum.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);
-            this.lblSum.Location = new Point(140, 283);
+            this.lblSum.Location = new Point(170, 283);
             this.BackColor = Color.White;
-            this.ClientSize = new Size(760, 500);
+            this.ClientSize = new Size(800, 500);
             this.Controls.Add(this.lblSum);
             this.Controls.Add(this.gridStays);
             this.Controls.Add(this.gridBill);
@@ -62,13 +64,28 @@ namespace BelnoVio
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// The lists are bound once and their rows replaced, so that their columns keep filling
+        /// the width.
+        /// </summary>
         private void ShowStays()
         {
-            formHotelFinans.ShowTable(gridStays, Class_Hotel_Utils.fillDataTableWith(
+            DataTable t = Class_Hotel_Utils.fillDataTableWith(
                 "SELECT R.NOMER,C.NAME AS CLIENT,F.NAME AS FIRM,N.OT_DATA,N.DO_DATA,N.ID,N.ID_ROOM,N.ID_CLIENT,N.ID_FIRM,N.IS_CHAS,N.DAYS,N.BROI_CHAS "
                 + "FROM H_NASTANI N JOIN H_ROOM R ON R.ID=N.ID_ROOM LEFT JOIN H_CLIENTS C ON C.ID=N.ID_CLIENT LEFT JOIN H_FIRMS F ON F.ID=N.ID_FIRM "
                 + "WHERE N.IS_RESERVATION=0 AND N.ID_HOTEL=@p0 AND N.ID_BUILDING=@p1 ORDER BY CASE WHEN N.DO_DATA<@p2 THEN 0 ELSE 1 END,N.DO_DATA,R.NOMER",
-                Form1._ID_HOTEL, Form1._ID_BUILDING, DateTime.Today.AddDays(1)), "Стая", "Клиент", "Фирма", "От", "До");
+                Form1._ID_HOTEL, Form1._ID_BUILDING, DateTime.Today.AddDays(1));
+            if (stays != null)
+            {
+                stays.Clear();
+                stays.Merge(t);
+                return;
+            }
+            formHotelFinans.ShowTable(gridBill, bill, "Име", "Мярка", "Брой", "Цена", "ДДС група", "% отстъпка", "Сума");
+            for (int i = 7; i < gridBill.Columns.Count; i++)
+                gridBill.Columns[i].Visible = false;
+            gridBill.Columns[0].FillWeight = 300;
+            formHotelFinans.ShowTable(gridStays, stays = t, "Стая", "Клиент", "Фирма", "От", "До");
             for (int i = 5; i < gridStays.Columns.Count; i++)
                 gridStays.Columns[i].Visible = false;
             gridStays.Columns["OT_DATA"].DefaultCellStyle.Format = gridStays.Columns["DO_DATA"].DefaultCellStyle.Format = "dd.MM.yyyy HH:mm";
@@ -128,13 +145,11 @@ namespace BelnoVio
         private void ShowBill()
         {
             DataRow s = Stay();
-            gridBill.DataSource = null;
             lblSum.Text = "";
+            bill.Clear();
             if (s == null) return;
             decimal total, paid;
-            formHotelFinans.ShowTable(gridBill, Smetka(s, out total, out paid), "Име", "Мярка", "Брой", "Цена", "ДДС група", "% отстъпка", "Сума");
-            for (int i = 7; i < gridBill.Columns.Count; i++)
-                gridBill.Columns[i].Visible = false;
+            bill.Merge(Smetka(s, out total, out paid));
             lblSum.Text = "Общо: " + total.ToString("F2") + "   Предплатено: " + paid.ToString("F2") + "   За плащане: " + (total - paid).ToString("F2");
         }
 

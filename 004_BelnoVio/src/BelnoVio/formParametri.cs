@@ -53,7 +53,7 @@ namespace BelnoVio
             formFreeUslugi.AddField(this, "Номер:", this.txtNomer, 140, 50);
             formFreeUslugi.AddField(this, "Дата:", this.dateDoc, 140, 85);
             this.BackColor = Color.White;
-            this.ClientSize = new Size(410, 130);
+            this.ClientSize = new Size(450, 130);
             this.Controls.Add(this.toolStrip1);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
