@@ -109,9 +109,9 @@ namespace BelnoVio
         /// The bill of a stay as formReservationPay takes it (CREATE_SMETKA_TABLE: BROI count, SUMA
         /// unit price, OTSTAPKA discount %, PAY_SUM sum): per guest the nights (hours) at the stay's
         /// price less its discount and the boarding, then the services of the room, and what was
-        /// paid before as a negative line. total is the sum of the stay and paid what was paid.
+        /// paid before as a negative line. total is what the stay costs, paid what was paid for it.
         /// </summary>
-        internal static DataTable Smetka(DataRow s, out decimal total, out decimal paid)
+        private static DataTable Smetka(DataRow s, out decimal total, out decimal paid)
         {
             DataTable t = Class_Hotel_GetData.CREATE_SMETKA_TABLE();
             string vatRoom = Class_Hotel_GetData.getVAT_ROOM(Form1._ID_HOTEL), vatUsl = Class_Hotel_GetData.getVAT_USLUGI(Form1._ID_HOTEL);
