@@ -555,7 +555,8 @@ namespace BelnoVio
                 if (ReportName != "")
                 {
                     reportPath = (reportsArray[1][ConfigPrintIndex]).ToString();
-                    Class_Hotel_Get_Info.GetClientInfo get_user = new Class_Hotel_Get_Info.GetClientInfo(_ID_CLIENT);
+                    // The document names the client the payment is booked to (comboClient when chosen).
+                    Class_Hotel_Get_Info.GetClientInfo get_user = new Class_Hotel_Get_Info.GetClientInfo(checkBox1.Checked ? comboClient.SelectedValue.ToString() : _ID_CLIENT);
                     Class_Hotel_Get_Info.GetFirmInfo get_firm = new Class_Hotel_Get_Info.GetFirmInfo(_ID_FIRM);
                     Class_Hotel_Get_Info.GetHotelInfo get_hotel = new Class_Hotel_Get_Info.GetHotelInfo(Form1._ID_HOTEL);
 
@@ -607,10 +608,9 @@ namespace BelnoVio
 
                         try
                         {
-                            // SumSum adds up the STOINOST column of the item table. Values that
-                            // cannot be converted are skipped, so the total can be lower than the
-                            // visible line sums.
-                            SumSum += Convert.ToDecimal(_TBL.Rows[i]["STOINOST"].ToString());
+                            // SumSum adds up the line sums (PAY_SUM, printed as STOINOST). Values
+                            // that cannot be converted are skipped.
+                            SumSum += Convert.ToDecimal(_TBL.Rows[i]["PAY_SUM"].ToString());
                         }
                         catch
                         {
@@ -660,6 +660,9 @@ namespace BelnoVio
             if (checkBox1.Checked)
                 daOtITIB_ID_CLIENT = comboClient.SelectedValue.ToString();
             string[] SQL = new string[12];
+            // Without a chosen desk the payment is booked to the hotel's default desk, the one
+            // its sum is added to below.
+            string idKasa = Form1._ID_KASA != "0" ? Form1._ID_KASA : "COALESCE((SELECT FIRST 1 ID FROM H_KASI WHERE ID_HOTEL=" + Form1._ID_HOTEL + " AND IS_DEFAULT=1),0)";
 
             // A zero sum writes neither the payment row nor the register update. Unused array
             // slots stay null and are passed to executeSQLBig as they are.
@@ -672,7 +675,7 @@ namespace BelnoVio
                             + Form1._ID_BUILDING + ","
                             + _ID_ROOM + ","
                             + Form1._ID_USER + ","
-                            + Form1._ID_KASA + ","
+                            + idKasa + ","
                             + "'" + dateOt.Value + "',"
                             + "'" + strOsnovanieSql + "',"
                             + comboPayType.SelectedValue + ","
@@ -708,7 +711,7 @@ namespace BelnoVio
                             + Form1._ID_BUILDING + ","
                             + _ID_ROOM + ","
                             + Form1._ID_USER + ","
-                            + Form1._ID_KASA + ","
+                            + idKasa + ","
                             + "'" + dateOt.Value + "',"
                             + "'" + strOsnovanieSql + "',"
                             + comboPayType1.SelectedValue + ","
@@ -863,11 +866,12 @@ namespace BelnoVio
             DataTable tbl = FormPrint._CreateTable();
 
             // Without a grid, one receipt line is built from the title label, with quantity 1 and
-            // the first sum as the price. The second sum appears only in the payment slots.
+            // both sums together as its price and sum.
             if (!_IS_DATAGRID)
             {
-                tbl.Rows.Add("", label1.Text, "1", txtPaySum1.Text, Class_Hotel_GetData.getVAT_ROOM(Form1._ID_HOTEL), "0",
-                    cash.ToString("F2"), cash.ToString("F2"), chek.ToString("F2"), debit.ToString("F2"), c4.ToString("F2"), c5.ToString("F2"), c6.ToString("F2"));
+                string sumAll = (Convert.ToDecimal(txtPaySum1.Text) + Convert.ToDecimal(txtPaySum2.Text)).ToString("F2");
+                tbl.Rows.Add("", label1.Text, "1", sumAll, Class_Hotel_GetData.getVAT_ROOM(Form1._ID_HOTEL), "0",
+                    sumAll, cash.ToString("F2"), chek.ToString("F2"), debit.ToString("F2"), c4.ToString("F2"), c5.ToString("F2"), c6.ToString("F2"));
             }
             else
             {

@@ -261,10 +261,8 @@ namespace ZalraTro
                         intXx = _intRazst;
                         intYx = intYx + _intRazst + _intHR;
                     }
-                    // A tile whose bottom edge would cross the panel height ends the page. The
-                    // check adds the tile width, not its height, so the limit depends on RoomWidth
-                    // as well.
-                    if (intYx + _intWR > this.Height)
+                    // A tile whose bottom edge would cross the panel height ends the page.
+                    if (intYx + _intHR > this.Height)
                     {
                         // Previous-page start. On this page count ends as the number of tiles
                         // drawn, so stepping back 2 * count from i gives the start of the page
