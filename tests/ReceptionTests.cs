@@ -117,7 +117,8 @@ namespace Tests
             Assert.Equal(new[] { "Настаняване" }, CheckIn(new DateTime(2030, 6, 1, 14, 0, 0), 3, 0, "1", "4"));
             Class_Hotel_Stored_Pro.sp_Tek_Rooms();
             Class_Hotel_Stored_Pro.sp_Tek_Clients();
-            DataTable r = Sql("SELECT * FROM H_SP_TEK_ROOMS('01.06.2030','30.06.2030')");
+            // the report for the day of arrival alone finds the stay that began in the afternoon
+            DataTable r = Sql("SELECT * FROM H_SP_TEK_ROOMS('01.06.2030','01.06.2030')");
             Assert.Single(r.Rows);
             Assert.Equal("Иван", r.Rows[0]["CLIENT_NAME"]);
             Assert.Equal(3, r.Rows[0]["DAYS"]);
@@ -127,7 +128,7 @@ namespace Tests
             Assert.Equal(25.5m, r.Rows[0]["OTSTAPKA"]);
             Assert.Equal(229.5m, r.Rows[0]["SUMA_ALL"]);
             Assert.Equal(36m, r.Rows[0]["SUM_BORD"]);
-            DataTable c = Sql("SELECT * FROM H_SP_TEK_CLIENTS('01.06.2030','30.06.2030') ORDER BY ID_CLIENT");
+            DataTable c = Sql("SELECT * FROM H_SP_TEK_CLIENTS('01.06.2030','01.06.2030') ORDER BY ID_CLIENT");
             Assert.Equal(2, c.Rows.Count);
             Assert.Equal(new object[] { "Иван", 50m, 135m, 15m }, new[] { c.Rows[0]["CLIENT_NAME"], c.Rows[0]["ZENA_DAY"], c.Rows[0]["ZENA_PAY"], c.Rows[0]["BORD_ZAKUSKA"] });
             Assert.Equal(new object[] { "Tom", 35m, 94.5m, 21m }, new[] { c.Rows[1]["CLIENT_NAME"], c.Rows[1]["ZENA_DAY"], c.Rows[1]["ZENA_PAY"], c.Rows[1]["BORD_ZAKUSKA"] });

@@ -51,7 +51,7 @@ namespace BelnoVio
             foreach (string c in new string[] { "id", "RoomNo", "TypRoom", "zaetost", "Color1", "Color2", "Clean", "Block", "Napuska", "AllBed", "BusyBed", "FreeBed", "Hint" })
                 t.Columns.Add(c);
             DataTable rooms = Class_Hotel_GetData.get_TABLE_Room_And_Type("AND H_ROOM.ID_HOTEL=" + int.Parse(Form1._ID_HOTEL) + " AND H_ROOM.ID_BUILDING=" + int.Parse(Form1._ID_BUILDING) + " ORDER BY H_ROOM.NOMER");
-            DataTable stays = Class_Hotel_Utils.fillDataTableWith("SELECT N.ID_ROOM,N.IS_CHAS,N.DO_DATA,C.NAME,COALESCE(N.SUMA_ALL,0)+COALESCE(N.SUM_BORD,0) AS DUE,"
+            DataTable stays = Class_Hotel_Utils.fillDataTableWith("SELECT N.ID_ROOM,N.IS_CHAS,N.DO_DATA,N.DO_CHAS,C.NAME,COALESCE(N.SUMA_ALL,0)+COALESCE(N.SUM_BORD,0) AS DUE,"
                 + "(SELECT COUNT(*) FROM H_NASTANI_ROOMS G WHERE G.ID_NASTANI=N.ID) AS BUSY,(SELECT COALESCE(SUM(P.SUMA),0) FROM H_NASTANI_PAYS P WHERE P.ID_NASTANI=N.ID) AS PAID "
                 + "FROM H_NASTANI N LEFT JOIN H_CLIENTS C ON C.ID=N.ID_CLIENT WHERE N.IS_RESERVATION=0 AND N.ID_HOTEL=@p0 AND N.ID_BUILDING=@p1", Form1._ID_HOTEL, Form1._ID_BUILDING);
             foreach (DataRow r in rooms.Rows)
@@ -69,7 +69,7 @@ namespace BelnoVio
                     else if (s["IS_CHAS"].ToString() == "1") { color = panelRoom.ColorPochasova; state = "Заета почасово"; }
                     else { color = panelRoom.ColorNotFree; state = "Заета"; }
                     if (to.Date <= DateTime.Today) napuska = "True";
-                    hint += s["NAME"] + "\nдо " + to.ToString("dd.MM.yyyy HH:mm") + ", платено " + paid.ToString("F2") + " от " + due.ToString("F2") + "\n";
+                    hint += s["NAME"] + "\nдо " + to.ToString("dd.MM.yyyy ") + s["DO_CHAS"] + ", платено " + paid.ToString("F2") + " от " + due.ToString("F2") + "\n";
                 }
                 t.Rows.Add(r["ID"], r["NOMER"], r["ROOM_TYPE"], state, color.Name, "White", (r["IS_FOR_CLEAR"].ToString() == "1").ToString(),
                     (r["IS_BLOKED"].ToString() == "1").ToString(), napuska, all, busy, Math.Max(0, all - busy), hint.Trim());

@@ -46,7 +46,7 @@ namespace BelnoVio
         {
             if (label != null)
                 parent.Controls.Add(new Label { Text = label, Location = new Point(x, y + 3), AutoSize = true });
-            c.Location = new Point(label != null ? x + 115 : x, y);
+            c.Location = new Point(label != null ? x + 130 : x, y);
             c.Width = w;
             parent.Controls.Add(c);
             return c;
@@ -236,18 +236,18 @@ namespace BelnoVio
             ot.Rows[0]["PROCENT"] = 0;
             comboOtstapka = Put(this, Combo(ot, "NAME", null), "Отстъпка", x2, 75, 220);
             checkZakuska = Put(this, new CheckBox { Text = "Закуска" }, "Бординг", x2, 105, 75);
-            checkObed = Put(this, new CheckBox { Text = "Обяд" }, null, x2 + 195, 105, 65);
-            checkVechera = Put(this, new CheckBox { Text = "Вечеря" }, null, x2 + 265, 105, 75);
+            checkObed = Put(this, new CheckBox { Text = "Обяд" }, null, x2 + 215, 105, 65);
+            checkVechera = Put(this, new CheckBox { Text = "Вечеря" }, null, x2 + 285, 105, 75);
 
             GroupBox box = Put(this, new GroupBox { Text = "Гости", Height = 115 }, null, x, 140, 690);
             comboClient = Put(box, Combo(Clients(), "TXT", null), "Клиент", 10, 20, 300);
-            Put(box, new Button { Text = "Добави" }, null, 430, 19, 90).Click += btnAddClient_Click;
-            Put(box, new Button { Text = "Премахни" }, null, 530, 19, 90).Click += btnRemove_Click;
+            Put(box, new Button { Text = "Добави" }, null, 450, 19, 90).Click += btnAddClient_Click;
+            Put(box, new Button { Text = "Премахни" }, null, 550, 19, 90).Click += btnRemove_Click;
             txtName = Put(box, new TextBox(), "Нов клиент", 10, 50, 300);
-            txtEgn = Put(box, new TextBox(), "ЕГН/ЛНЧ", 430, 50, 130);
+            txtEgn = Put(box, new TextBox(), "ЕГН/ЛНЧ", 450, 50, 100);
             dateBorn = Put(box, new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd.MM.yyyy", ShowCheckBox = true, Checked = false }, "Роден на", 10, 80, 130);
-            checkForeign = Put(box, new CheckBox { Text = "Чужденец" }, null, 270, 80, 90);
-            Put(box, new Button { Text = "Нов клиент" }, null, 430, 79, 90).Click += btnNewClient_Click;
+            checkForeign = Put(box, new CheckBox { Text = "Чужденец" }, null, 290, 80, 90);
+            Put(box, new Button { Text = "Нов клиент" }, null, 450, 79, 90).Click += btnNewClient_Click;
 
             gridGuests = Put(this, new DataGridView(), null, x, 265, 690);
             gridGuests.Height = 180;
@@ -428,6 +428,8 @@ namespace BelnoVio
             }
             string id = _ID_RESERVATION != "0" ? _ID_RESERVATION
                 : Class_Hotel_Utils.fillDataTable("SELECT NEXT VALUE FOR H_GEN_H_NASTANI FROM RDB$DATABASE").Rows[0][0].ToString();
+            // The stay's dates are whole days, as the reports compare them with date-only
+            // periods; the hours of a stay by the hour are in OT_CHAS / DO_CHAS.
             ArrayList sql = new ArrayList();
             sql.Add(_ID_RESERVATION != "0"
                 ? "UPDATE H_NASTANI SET ID_HOTEL=@p1,ID_BUILDING=@p2,ID_ROOM=@p3,ID_OPERATOR=@p4,ID_KASA=@p5,ID_CLIENT=@p6,ID_FIRM=@p7,IS_RESERVATION=0,TYPE_ZEL_POSET=@p8,OT_DATA=@p9,DAYS=@p10,DO_DATA=@p11,"
@@ -435,7 +437,7 @@ namespace BelnoVio
                 : "INSERT INTO H_NASTANI (ID,ID_HOTEL,ID_BUILDING,ID_ROOM,ID_OPERATOR,ID_KASA,ID_CLIENT,ID_FIRM,IS_RESERVATION,TYPE_ZEL_POSET,OT_DATA,DAYS,DO_DATA,IS_CHAS,OT_CHAS,BROI_CHAS,DO_CHAS,SUMA,OTSTAPKA,SUMA_ALL,SUM_BORD) "
                     + "VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,0,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,@p18,@p19)");
             ArrayList v = new ArrayList { id, Form1._ID_HOTEL, Form1._ID_BUILDING, comboRoom.SelectedValue, Form1._ID_USER, Form1._ID_KASA, guests.Rows[0]["ID"], comboFirm.SelectedValue ?? 1,
-                comboPoseshtenie.Text, ot, days, to, chas ? 1 : 0, chas ? ot.ToString("HH:mm") : null, chas ? numChas.Value.ToString() : null, chas ? to.ToString("HH:mm") : null,
+                comboPoseshtenie.Text, ot.Date, days, to.Date, chas ? 1 : 0, chas ? ot.ToString("HH:mm") : null, chas ? numChas.Value.ToString() : null, chas ? to.ToString("HH:mm") : null,
                 suma, suma - pay, pay, bord };
             foreach (DataRow g in guests.Rows)
             {
@@ -479,9 +481,9 @@ namespace BelnoVio
                 p["HOTEL_ADDRESS"] = h.HOTEL_ADDRESS;
                 p["HOTEL_PHONE"] = h.HOTEL_PHONE;
                 p["D_ROOM_N"] = n.Rows[0]["NOMER"].ToString();
-                p["D_OT_DATA"] = Convert.ToDateTime(r["OT_DATA"]).ToString("dd.MM.yyyy HH:mm");
+                p["D_OT_DATA"] = Convert.ToDateTime(r["OT_DATA"]).ToString("dd.MM.yyyy");
                 p["D_DAYS"] = r["DAYS"].ToString();
-                p["D_TO_DATA"] = Convert.ToDateTime(r["DO_DATA"]).ToString("dd.MM.yyyy HH:mm");
+                p["D_TO_DATA"] = Convert.ToDateTime(r["DO_DATA"]).ToString("dd.MM.yyyy");
                 p["ZENA_ROOM"] = Convert.ToDecimal(r["ZENA_ALL"]).ToString("F2");
                 p["OTSTAPKA"] = (Convert.ToDecimal(r["ZENA_ALL"]) - Convert.ToDecimal(r["ZENA_PAY"])).ToString("F2");
                 p["ZENA_BORDING"] = (Convert.ToDecimal(r["BORD_ZAKUSKA"]) + Convert.ToDecimal(r["BORD_OBED"]) + Convert.ToDecimal(r["BORD_VECHERA"])).ToString("F2");

@@ -45,8 +45,8 @@ namespace BelnoVio
             numDays = formNastaniavane.Put(this, new NumericUpDown { Minimum = 1, Maximum = 365, Value = 1 }, "Нощувки", x, 75, 60);
             comboClient = formNastaniavane.Put(this, formNastaniavane.Combo(formNastaniavane.Clients(), "TXT", 0), "Клиент", x, 105, 300);
             txtNewName = formNastaniavane.Put(this, new TextBox(), "Нов клиент", x, 135, 300);
-            txtNewEgn = formNastaniavane.Put(this, new TextBox(), null, x + 420, 135, 110);
-            formNastaniavane.Put(this, new Button { Text = "Нов клиент" }, null, x + 540, 134, 90).Click += btnNewClient_Click;
+            txtNewEgn = formNastaniavane.Put(this, new TextBox(), null, x + 445, 135, 110);
+            formNastaniavane.Put(this, new Button { Text = "Нов клиент" }, null, x + 565, 134, 90).Click += btnNewClient_Click;
             comboFirm = formNastaniavane.Put(this, formNastaniavane.Combo(Class_Hotel_Utils.fillDataTable("SELECT ID,NAME FROM H_FIRMS WHERE IS_HOTEL_FIRM=2 ORDER BY ID"), "NAME", 1), "Фирма", x, 165, 300);
             txtName = formNastaniavane.Put(this, new TextBox { MaxLength = 50 }, "Име на резервацията", x, 195, 300);
             comboType = formNastaniavane.Put(this, formNastaniavane.Combo(Class_Hotel_GetData.getNom_TYPE_RESERVATION(true), "NAME", null), "Тип", x, 225, 300);
@@ -58,7 +58,7 @@ namespace BelnoVio
             numDays.ValueChanged += delegate { Calc(); };
 
             this.BackColor = Color.White;
-            this.ClientSize = new Size(820, 390);
+            this.ClientSize = new Size(860, 390);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "formReservation";
             this.Text = "Резервация";

@@ -46,7 +46,7 @@ namespace BelnoVio
         private void ShowReservations()
         {
             DataTable dt = Class_Hotel_GetData.get_TABLE_Reservation("AND H_NASTANI.ID_HOTEL=" + int.Parse(Form1._ID_HOTEL) + " ORDER BY H_NASTANI.OT_DATA,H_NASTANI.NOMER_RESERVATION");
-            dt.Columns.Add("PAID", typeof(decimal));
+            dt.Columns.Add("PAID", typeof(decimal)).SetOrdinal(dt.Columns["SUMA_ALL"].Ordinal + 1);
             DataTable paid = Class_Hotel_Utils.fillDataTableWith("SELECT P.ID_NASTANI,SUM(P.SUMA) FROM H_NASTANI_PAYS P JOIN H_NASTANI N ON N.ID=P.ID_NASTANI "
                 + "WHERE N.IS_RESERVATION=1 AND N.ID_HOTEL=@p0 GROUP BY P.ID_NASTANI", Form1._ID_HOTEL);
             foreach (DataRow r in dt.Rows)
