@@ -33,7 +33,7 @@ namespace Tests
             string[] names = { "Иван", "Ани", "John", "Tom" };
             for (int i = 0; i < 4; i++)
                 Class_Hotel_Utils.executeSQLWith("INSERT INTO H_CLIENTS (ID,NAME,EGN,BORN,IS_NO_BG) VALUES (NEXT VALUE FOR H_GEN_H_CLIENTS,@p0,@p1,@p2,@p3)", "",
-                    names[i], "E" + i, DateTime.Today.AddYears(i % 2 == 0 ? -40 : -5), i < 2 ? "не" : "да");
+                    names[i], "E" + i, DateTime.Today.AddYears(i % 2 == 0 ? -40 : -5), i < 2 ? "0" : "1");
             Form1._ID_HOTEL = Form1._ID_BUILDING = "1";
             Form1._ID_USER = Form1._ID_KASA = "0";
         }

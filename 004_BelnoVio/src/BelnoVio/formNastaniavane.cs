@@ -101,7 +101,7 @@ namespace BelnoVio
                 return null;
             }
             if (!Class_Hotel_Utils.executeSQLWith("INSERT INTO H_CLIENTS (ID,NAME,EGN,BORN,IS_NO_BG) VALUES (NEXT VALUE FOR H_GEN_H_CLIENTS,@p0,@p1,@p2,@p3)",
-                "Грешка при записа на клиента!", name.Trim(), egn.Trim(), born, foreign ? "да" : "не"))
+                "Грешка при записа на клиента!", name.Trim(), egn.Trim(), born, foreign ? "1" : "0"))
                 return null;
             return Class_Hotel_Get_GEN.Get_Client_Gen();
         }
@@ -134,7 +134,7 @@ namespace BelnoVio
 
         internal static bool IsForeign(Class_Hotel_Get_Info.GetClientInfo c)
         {
-            return c.IS_NO_BG == "да" || c.IS_NO_BG == "1";
+            return c.IS_NO_BG == "1";
         }
 
         internal static DataTable Clients()
