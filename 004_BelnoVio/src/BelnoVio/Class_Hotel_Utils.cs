@@ -88,7 +88,7 @@ namespace BelnoVio
 
         public static bool executeSQL(string sql, string errorMessage)
         {
-            return executeSQLBig(new string[] { sql }, errorMessage);
+            return executeSQLBigWith(errorMessage, new object[] { sql });
         }
 
         /// <summary>
@@ -96,7 +96,10 @@ namespace BelnoVio
         /// </summary>
         public static bool executeSQLWith(string sql, string errorMessage, params object[] values)
         {
-            return execute(new string[] { sql }, errorMessage, values);
+            object[] st = new object[values.Length + 1];
+            st[0] = sql;
+            values.CopyTo(st, 1);
+            return executeSQLBigWith(errorMessage, st);
         }
 
         /// <summary>
@@ -105,19 +108,27 @@ namespace BelnoVio
         /// </summary>
         public static bool executeSQLBig(string[] sql, string errorMessage)
         {
-            return execute(sql, errorMessage, new object[0]);
+            object[][] st = new object[sql.Length][];
+            for (int i = 0; i < sql.Length; i++)
+                st[i] = new object[] { sql[i] };
+            return executeSQLBigWith(errorMessage, st);
         }
 
-        private static bool execute(string[] sql, string errorMessage, object[] values)
+        /// <summary>
+        /// As executeSQLBig, each statement given as { sql, @p0, @p1, ... }.
+        /// </summary>
+        public static bool executeSQLBigWith(string errorMessage, params object[][] statements)
         {
             FbTransaction tr = null;
             try
             {
                 tr = Form1.mainConn.BeginTransaction();
-                foreach (string s in sql)
+                foreach (object[] s in statements)
                 {
-                    if (string.IsNullOrEmpty(s)) continue;
-                    using (FbCommand cmd = command(s, tr, values))
+                    if (string.IsNullOrEmpty((string)s[0])) continue;
+                    object[] values = new object[s.Length - 1];
+                    Array.Copy(s, 1, values, 0, values.Length);
+                    using (FbCommand cmd = command((string)s[0], tr, values))
                         cmd.ExecuteNonQuery();
                 }
                 tr.Commit();

@@ -33,10 +33,10 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(150, 500);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Добави карта", res_images.Database_Add_24, this.btnAdd_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Печат", res_images.printer_paper_32x32, this.btnPrint_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Добави карта", res_images.Database_Add_24, this.btnAdd_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Печат", res_images.printer_paper_32x32, this.btnPrint_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             this.Controls.Add(TwoLists("Настанени гости", this.gridGuests, "Адресни карти", this.gridAK));
             this.Controls.Add(this.toolStrip1);
             this.BackColor = Color.White;

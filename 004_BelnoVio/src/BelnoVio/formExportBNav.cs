@@ -37,9 +37,9 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(130, 130);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Експорт", res_images.filesaveas_32, this.btnExport_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Експорт", res_images.filesaveas_32, this.btnExport_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             int y = 15;
             foreach (object[] f in new object[][] { new object[] { "От дата:", this.dateOt }, new object[] { "До дата:", this.dateDo }, new object[] { "Файл:", this.txtFile } })
             {

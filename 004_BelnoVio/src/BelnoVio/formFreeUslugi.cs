@@ -45,12 +45,12 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(130, 520);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Добави", res_images.Database_Add_24, this.btnAdd_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изтрий ред", res_images.Document_24, this.btnDelete_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Добави", res_images.Database_Add_24, this.btnAdd_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изтрий ред", res_images.Document_24, this.btnDelete_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Плащане", res_images.Money_32x32, this.btnPay_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Плащане", res_images.Money_32x32, this.btnPay_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             this.comboClient.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboFirm.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboPayType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -142,33 +142,6 @@ namespace BelnoVio
             return new object[] { u["NAME"].ToString(), (int)broi.Value, zena, pct, Math.Round(zena * broi.Value * (100 - pct) / 100, 2) };
         }
 
-        /// <summary>
-        /// Runs the statements in one transaction; each is { sql, @p0, @p1, ... }. On an error
-        /// nothing is kept and err is shown.
-        /// </summary>
-        internal static bool Exec(string err, params object[][] statements)
-        {
-            FbTransaction tr = Form1.mainConn.BeginTransaction();
-            try
-            {
-                foreach (object[] s in statements)
-                    using (FbCommand cmd = new FbCommand((string)s[0], Form1.mainConn, tr))
-                    {
-                        for (int i = 1; i < s.Length; i++)
-                            cmd.Parameters.AddWithValue("@p" + (i - 1), s[i] ?? DBNull.Value);
-                        cmd.ExecuteNonQuery();
-                    }
-                tr.Commit();
-                return true;
-            }
-            catch (Exception ex)
-            {
-                tr.Rollback();
-                MessageBox.Show(err + "\n" + ex.Message, "Грешка");
-                return false;
-            }
-        }
-
         private void formFreeUslugi_Load(object sender, EventArgs e)
         {
             comboClient.DisplayMember = comboFirm.DisplayMember = comboPayType.DisplayMember = "NAME";
@@ -229,7 +202,7 @@ namespace BelnoVio
             sql[lines.Rows.Count] = Form1._ID_KASA == "0"
                 ? new object[] { "UPDATE H_KASI SET TYPE_" + payType + "=TYPE_" + payType + "+@p0 WHERE ID_HOTEL=@p1 AND IS_DEFAULT=1", sum, Form1._ID_HOTEL }
                 : new object[] { "UPDATE H_KASI SET TYPE_" + payType + "=TYPE_" + payType + "+@p0 WHERE ID=@p1", sum, Form1._ID_KASA };
-            if (!Exec("Грешка при плащането!", sql)) return;
+            if (!Class_Hotel_Utils.executeSQLBigWith("Грешка при плащането!", sql)) return;
             if (checkFiscal.Checked)
             {
                 DataTable tbl = FormPrint._CreateTable();

@@ -55,9 +55,9 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(130, 520);
-            this.toolStrip1.Items.Add(NewButton("Запис", res_images.Money_32x32, this.btnSave_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Запис", res_images.Money_32x32, this.btnSave_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             // 
             // the operation fields
             // 
@@ -114,19 +114,6 @@ namespace BelnoVio
             l.Location = new Point(x, y);
             l.Text = text;
             this.Controls.Add(l);
-        }
-
-        /// <summary>
-        /// A toolbar button in the style of the payment dialog.
-        /// </summary>
-        internal static ToolStripButton NewButton(string text, Image image, EventHandler click)
-        {
-            ToolStripButton b = new ToolStripButton(text, image, click);
-            b.Font = new Font("Tahoma", 8.25F, FontStyle.Bold);
-            b.ImageAlign = ContentAlignment.MiddleLeft;
-            b.ImageScaling = ToolStripItemImageScaling.None;
-            b.Size = new Size(128, 36);
-            return b;
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(130, 520);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             this.lblKasa.AutoSize = true;
             this.lblKasa.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);
             this.lblKasa.Location = new Point(140, 12);

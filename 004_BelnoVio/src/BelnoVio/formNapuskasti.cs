@@ -41,12 +41,12 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(160, 500);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Сметка", res_images.Money_32x32, this.btnPay_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Добави услуга", res_images.Database_Add_24, this.btnUsluga_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Сметка", res_images.Money_32x32, this.btnPay_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Добави услуга", res_images.Database_Add_24, this.btnUsluga_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Напускане", res_images.next_32, this.btnNapuska_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Напускане", res_images.next_32, this.btnNapuska_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             formFreeUslugi.AddUslugaFields(this, 170, 220, out comboUsluga, out numBroi, out comboOtstapka);
             this.lblSum.AutoSize = true;
             this.lblSum.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);
@@ -212,7 +212,7 @@ namespace BelnoVio
             if (total > paid) q = "Неплатена сума " + (total - paid).ToString("F2") + "!\n" + q;
             if (MessageBox.Show(q, "Напускане", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             object id = s["ID"], room = s["ID_ROOM"];
-            if (formFreeUslugi.Exec("Грешка при напускането!",
+            if (Class_Hotel_Utils.executeSQLBigWith("Грешка при напускането!",
                 new object[] { "INSERT INTO H_NASTANI_OLD SELECT * FROM H_NASTANI WHERE ID=@p0", id },
                 new object[] { "INSERT INTO H_NASTANI_OLD_ROOMS SELECT * FROM H_NASTANI_ROOMS WHERE ID_NASTANI=@p0", id },
                 new object[] { "INSERT INTO H_NASTANI_OLD_USLUGI SELECT * FROM H_NASTANI_USLUGI WHERE ID_ROOM=@p0", room },

@@ -29,7 +29,7 @@ namespace BelnoVio
             toolStrip1.Dock = DockStyle.Left;
             toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             toolStrip1.Size = new Size(130, 500);
-            toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             this.BackColor = Color.White;
             this.ClientSize = new Size(760, 500);
             this.Controls.Add(this.gridList);

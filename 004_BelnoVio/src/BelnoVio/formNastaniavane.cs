@@ -61,10 +61,7 @@ namespace BelnoVio
 
         internal static ToolStripButton Tool(ToolStrip ts, string text, Image img, EventHandler click)
         {
-            ToolStripButton b = new ToolStripButton(text, img, click);
-            b.Font = new Font("Tahoma", 8.25F);
-            b.ImageAlign = ContentAlignment.MiddleLeft;
-            b.ImageScaling = ToolStripItemImageScaling.None;
+            ToolStripButton b = formZeniRooms.NewButton(text, img, click);
             b.Size = new Size(157, 36);
             ts.Items.Add(b);
             return b;
@@ -111,25 +108,14 @@ namespace BelnoVio
         /// </summary>
         internal static bool ExecAll(string[] sql, object[] values, string errorMessage)
         {
-            FbTransaction tr = Form1.mainConn.BeginTransaction();
-            try
+            object[][] st = new object[sql.Length][];
+            for (int i = 0; i < sql.Length; i++)
             {
-                foreach (string s in sql)
-                    using (FbCommand cmd = new FbCommand(s, Form1.mainConn, tr))
-                    {
-                        for (int i = 0; i < values.Length; i++)
-                            cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-                        cmd.ExecuteNonQuery();
-                    }
-                tr.Commit();
-                return true;
+                st[i] = new object[values.Length + 1];
+                st[i][0] = sql[i];
+                values.CopyTo(st[i], 1);
             }
-            catch (Exception ex)
-            {
-                tr.Rollback();
-                MessageBox.Show(errorMessage + "\n" + ex.Message, "Грешка");
-                return false;
-            }
+            return Class_Hotel_Utils.executeSQLBigWith(errorMessage, st);
         }
 
         internal static bool IsForeign(Class_Hotel_Get_Info.GetClientInfo c)

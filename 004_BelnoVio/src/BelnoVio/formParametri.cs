@@ -41,8 +41,8 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(130, 130);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Запис", res_images.filesaveas_32, this.btnSave_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Отказ", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Запис", res_images.filesaveas_32, this.btnSave_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Отказ", res_images.exit, delegate { this.Close(); }));
             this.comboType.DropDownStyle = ComboBoxStyle.DropDownList;
             // DOC_NOMER is an INTEGER column: only digits are taken.
             this.txtNomer.KeyPress += delegate(object s, KeyPressEventArgs e) { e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar); };

@@ -33,11 +33,11 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(150, 500);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Добави", res_images.Database_Add_24, this.btnAdd_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изпълнена", res_images.Document_32, this.btnDone_Click));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изтрий", res_images.advanced_32, this.btnDelete_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Добави", res_images.Database_Add_24, this.btnAdd_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изпълнена", res_images.Document_32, this.btnDone_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изтрий", res_images.advanced_32, this.btnDelete_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             Label l1 = new Label();
             l1.AutoSize = true;
             l1.Location = new Point(160, 15);

@@ -40,10 +40,10 @@ namespace BelnoVio
             this.toolStrip1.Dock = DockStyle.Left;
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Size = new Size(150, 500);
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Покажи", res_images.Document_32, delegate { showData(); }));
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Печат", res_images.printer_paper_32x32, this.btnPrint_Click));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Покажи", res_images.Document_32, delegate { showData(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Печат", res_images.printer_paper_32x32, this.btnPrint_Click));
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(formHotelFinans.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
+            this.toolStrip1.Items.Add(formZeniRooms.NewButton("Изход", res_images.exit, delegate { this.Close(); }));
             Label l1 = new Label();
             l1.AutoSize = true;
             l1.Location = new Point(160, 15);

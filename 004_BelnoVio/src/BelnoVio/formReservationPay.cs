@@ -662,7 +662,10 @@ namespace BelnoVio
             string[] SQL = new string[12];
             // Without a chosen desk the payment is booked to the hotel's default desk, the one
             // its sum is added to below.
-            string idKasa = Form1._ID_KASA != "0" ? Form1._ID_KASA : "COALESCE((SELECT FIRST 1 ID FROM H_KASI WHERE ID_HOTEL=" + Form1._ID_HOTEL + " AND IS_DEFAULT=1),0)";
+            string idKasa = Form1._ID_KASA;
+            DataTable kasa = Class_Hotel_Utils.fillDataTableWith("SELECT FIRST 1 ID FROM H_KASI WHERE ID_HOTEL=@p0 AND IS_DEFAULT=1", Form1._ID_HOTEL);
+            if (idKasa == "0" && kasa.Rows.Count > 0)
+                idKasa = kasa.Rows[0][0].ToString();
 
             // A zero sum writes neither the payment row nor the register update. Unused array
             // slots stay null and are passed to executeSQLBig as they are.
