@@ -206,8 +206,6 @@ namespace Tests
                     Get<TextBox>(d, "txtUser").Text = "ivan";
                     Get<TextBox>(d, "txtPass").Text = "1";
                     Tool(d, "Запис");
-                    DataGridView grid = Get<DataGridView>(d, "grid");
-                    grid.CurrentCell = grid.Rows[1].Cells["USER_NAME"];
                     for (round = 0; round < 2; round++)
                         Tool(d, "Права");
                 }

@@ -110,15 +110,16 @@ namespace BelnoVio
                 MessageBox.Show("Въведете потребителско име!");
                 return;
             }
-            bool ok;
-            if (id == "")
+            bool ok, isNew = id == "";
+            if (isNew)
                 ok = Class_Hotel_Utils.executeSQLWith("INSERT INTO H_USERS (ID,USER_NAME,FULL_NAME,PASS) VALUES (NEXT VALUE FOR H_GEN_H_USERS,@p0,@p1,@p2)", "Грешка при въвеждането на потребителя!", txtUser.Text.Trim(), txtFullName.Text.Trim(), txtPass.Text);
             else
                 ok = Class_Hotel_Utils.executeSQLWith("UPDATE H_USERS SET USER_NAME=@p0,FULL_NAME=@p1,PASS=@p2 WHERE ID=@p3", "Грешка при записа на потребителя!", txtUser.Text.Trim(), txtFullName.Text.Trim(), txtPass.Text, id);
             if (!ok) return;
             showUsers();
-            // A new user is the last row: selected, so that its rights can be set next.
-            if (id == "") grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["USER_NAME"];
+            // A new user is the last row: selected, so that its rights can be set next (the
+            // refilled grid has already selected the first row).
+            if (isNew) grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["USER_NAME"];
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
