@@ -119,7 +119,7 @@ namespace Tests
             object id = Db.Scalar("SELECT ID FROM H_ROOM_TYPE WHERE NAME='Двойна' AND BROI_GOSTI=2");
             Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_ZENI_ROOM_DETAIL WHERE ID_TYPE_ROOM=" + id));
 
-            Class_Hotel_Utils.executeSQL("INSERT INTO H_ROOM (ID,NOMER,ID_ROOM_TYPE) VALUES (1,100," + id + ")", "");
+            Class_Hotel_Utils.executeSQLWith("INSERT INTO H_ROOM (ID,NOMER,ID_ROOM_TYPE) VALUES (1,100,@p0)", "", id);
             Ui.Run(() => Tool(f, "Изтриване"), Yes);
             f.Close();
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_ROOM_TYPE WHERE ID=" + id));
@@ -158,7 +158,7 @@ namespace Tests
             object id = Db.Scalar("SELECT ID FROM H_FIRMS WHERE IS_HOTEL_FIRM=2 AND NAME='Клиент ЕООД'");
             Assert.Equal("Туроператор", Class_Hotel_GetData.GetPartnerRow(id, "2", null).TypePartner);
 
-            Class_Hotel_Utils.executeSQL("INSERT INTO H_NASTANI (ID,ID_FIRM) VALUES (1," + id + ")", "");
+            Class_Hotel_Utils.executeSQLWith("INSERT INTO H_NASTANI (ID,ID_FIRM) VALUES (1,@p0)", "", id);
             Ui.Run(() => Tool(list, "Изтриване"), Yes);
             list.Close();
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_FIRMS WHERE ID=" + id));

@@ -134,7 +134,7 @@ namespace BelnoVio
             bool ok;
             if (id == "")
             {
-                string newId = Class_Hotel_Utils.fillDataTable("SELECT NEXT VALUE FOR H_GEN_" + t + " FROM RDB$DATABASE").Rows[0][0].ToString();
+                string newId = formZeniRooms.NextId("H_GEN_" + t);
                 if (isRoomType)
                 {
                     ok = Class_Hotel_Utils.executeSQLWith("INSERT INTO H_ROOM_TYPE (ID,NAME,BROI_GOSTI) VALUES (@p0,@p1,@p2)", "Грешка при въвеждането!", newId, txtName.Text.Trim(), gosti);
