@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BelnoVio;
 using Xunit;
@@ -33,7 +37,42 @@ namespace Tests
             string path = Db.ConnectNew();
             var before = Form1.mainConn;
             Assert.False(Class_Hotel_Utils.dbConn(Db.Host, "SYSDBA", "wrong", path, "3050"));
+            Assert.False(Class_Hotel_Utils.dbConn(Db.Host, "SYSDBA", Db.Pass, path, "30x0"));
             Assert.Same(before, Form1.mainConn);
+        }
+
+        /// <summary>
+        /// The program's start: no settings file beside the runner, so Бази данни opens and is
+        /// closed (the test database stays connected), then the administrator logs in.
+        /// </summary>
+        [Fact]
+        public void Start_ShowsDatesDayFirst_TimesIn24Hours_AndAmountsWithAPoint()
+        {
+            Db.ConnectNew();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            bool pics = Directory.Exists(Form1.picDir);
+            Form1 main = new Form1();
+            try
+            {
+                List<string> dialogs = Ui.Run(() => typeof(Form1).GetMethod("Form1_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty }), f =>
+                {
+                    if (!(f is formLogin)) return;
+                    Ui.Find<ComboBox>(f, c => true).Text = "admin";
+                    Ui.Find<TextBox>(f, t => t.PasswordChar == '*').Text = "admin";
+                    Ui.Find<Button>(f, b => b.Text == "Вход").PerformClick();
+                });
+                Assert.Equal(2, dialogs.Count);
+                Assert.Equal("admin", Form1._USER_NAME);
+                DateTime paid = new DateTime(2026, 12, 14, 14, 30, 0);
+                Assert.Equal("14.12.2026 14:30", paid.ToShortDateString() + " " + paid.ToShortTimeString());
+                Assert.Equal("1234.5", 1234.5m.ToString());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                main.Dispose();
+                if (!pics) Directory.Delete(Form1.picDir);
+            }
         }
 
         [Fact]

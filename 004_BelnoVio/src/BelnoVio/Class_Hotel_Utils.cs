@@ -20,15 +20,16 @@ namespace BelnoVio
         {
             FbConnectionStringBuilder cs = new FbConnectionStringBuilder();
             cs.DataSource = host;
-            cs.Port = int.Parse(port);
             cs.Database = basepath;
             cs.UserID = user;
             cs.Password = pass;
             cs.Charset = "UTF8";
             cs.Pooling = false;
-            FbConnection con = new FbConnection(cs.ToString());
+            FbConnection con = new FbConnection();
             try
             {
+                cs.Port = int.Parse(port);
+                con.ConnectionString = cs.ToString();
                 con.Open();
             }
             catch (Exception)

@@ -108,13 +108,10 @@ namespace BelnoVio
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name);
             System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator = ".";
 
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name);
             System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator = ".";
 
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name);
             System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern = "dd.MM.yyyy";
 
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name);
             System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortTimePattern = "HH:mm";
 
             programSetting = new BRAVOVIO_Settings.BRAVOVIOSettings(Application.StartupPath + "\\hotel_settings.xml");
@@ -140,7 +137,8 @@ namespace BelnoVio
             }
             Class_Hotel_Update.UpdateDb();
             // This pause keeps the splash form visible for two seconds after the update. It blocks
-            // the UI thread.
+            // the UI thread, so the splash is painted first.
+            Application.DoEvents();
             Thread.Sleep(2000);
             fs.Dispose();
             regversion = programSetting.GetString("REG_VERSION", "");
@@ -171,9 +169,7 @@ namespace BelnoVio
             {
                 MessageBox.Show("Версията на програмата не е съвместима с версията на базата данни! Ще се осъществи проверка за актуализация!");
                 UpdateProgram();
-                // Application.Exit does not return from this method. The lines below still run
-                // before the message loop ends, so the login dialog can still appear.
-                Application.Exit();
+                Environment.Exit(0);
             }
             this.WindowState=FormWindowState.Maximized;
             showLogin();
@@ -304,8 +300,7 @@ namespace BelnoVio
         #endregion
         #region MENU MAIN
         /// <summary>
-        /// Closing the login without a user exits. Application.Exit still returns here, though, so
-        /// ChoiceHotel and the picture-folder setup below run for both outcomes.
+        /// Closing the login without a user ends the program.
         /// </summary>
         private void showLogin()
         {
@@ -313,7 +308,7 @@ namespace BelnoVio
             fl.ShowDialog();
             fl.Dispose();
             if (_ID_USER == "")
-                Application.Exit();
+                Environment.Exit(0);
             else
             {
                 bool isAdmin = false;

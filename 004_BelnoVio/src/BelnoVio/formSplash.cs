@@ -50,14 +50,7 @@ namespace BelnoVio
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.TopMost = true;
-            this.VisibleChanged += new EventHandler(this.formSplash_VisibleChanged);
             this.ResumeLayout(false);
-        }
-
-        // The program keeps the UI thread busy while the splash is up, so it is painted at once.
-        private void formSplash_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible) Refresh();
         }
     }
 }

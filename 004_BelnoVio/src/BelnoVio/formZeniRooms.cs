@@ -46,6 +46,7 @@ namespace BelnoVio
         {
             ToolStrip t = new ToolStrip();
             t.BackgroundImage = global::BelnoVio.res_images.fon_darkblue;
+            t.ForeColor = Color.White;
             t.Dock = DockStyle.Left;
             t.GripStyle = ToolStripGripStyle.Hidden;
             // Laid out again once shown: under Mono a dialog keeps the layout made before it was sized.
