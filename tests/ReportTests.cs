@@ -154,6 +154,29 @@ namespace Tests
             main.Dispose();
         }
 
+        [Fact]
+        public void TheEditor_RefusesAnEmptyName_AndAnEmptySql()
+        {
+            Form1 main = Hotel();
+            List<string> dialogs = Ui.Run(() => Menu(main, "toolStripMenuItem3_Click"), f =>
+            {
+                if (f is BRAVOVIOFormInformation.BRAVOVIO_FormInformation)
+                {
+                    foreach (DataGridViewRow r in Ui.Find<DataGridView>(f, g => true).Rows)
+                        r.Cells["CHECK"].Value = r.Cells["FIELD"].Value.ToString() == "SUMA";
+                    Ui.Find<TextBox>(f, t => t.Multiline).Text = " ";
+                    Click(f, "Запис");
+                    Ui.Find<TextBox>(f, t => !t.Multiline).Text = "Празна";
+                    Click(f, "Запис");
+                    return;
+                }
+                if (f.Text != "Съобщение") Click(f, "Създай");
+            });
+            Assert.Equal(2, dialogs.FindAll(d => d == "Съобщение").Count);
+            Assert.False(File.Exists(Form1.otchetDir + "H_SP_FINANS_OPERATION/Празна"));
+            main.Dispose();
+        }
+
         /// <summary>
         /// A definition of the cash operations report: hotel and amount, the amount summed.
         /// </summary>

@@ -63,6 +63,7 @@ namespace Tests
             Assert.Equal(new Padding(10), page.margin);
             Assert.Equal(new[] { "bravovio_DrawLine", "bravovio_DrawDateTime", "bravovio_DrawText" }, bands.title._component.Cast<object>().Select(c => c.GetType().Name));
             Assert.Equal("Заглавие", ((Control)bands.title._component[2]).Text);
+            Assert.Equal("dd.MM.yyyy HH:mm", ((bravovio_DrawDateTime)bands.title._component[1]).FormatDataTime);
             Assert.Equal("D_USLUGA", ((bravovio_DrawText)bands.detail._component[0]).FieldName);
             Assert.Null(bands.hedar.Height);
 
@@ -136,9 +137,10 @@ namespace Tests
         const string Report = @"<GalleNia.BRAVOVIO_Page><NameDocumnet>Т</NameDocumnet><PageHeight>297</PageHeight><PageWidth>210</PageWidth>
 <Margin><Left>10</Left><Top>10</Top><Right>10</Right><Bottom>10</Bottom></Margin>
 <GalleNia.BRAVOVIO_PageTitle><Height>50</Height><BelraDor.bravovio_DrawText><Width>100</Width><BackColor>Blue</BackColor></BelraDor.bravovio_DrawText></GalleNia.BRAVOVIO_PageTitle>
-<GalleNia.BRAVOVIO_PageHedar><Height>20</Height><BelraDor.bravovio_DrawText><BackColor>Lime</BackColor></BelraDor.bravovio_DrawText></GalleNia.BRAVOVIO_PageHedar>
+<GalleNia.BRAVOVIO_PageHedar><Height>20</Height><BelraDor.bravovio_DrawText><BackColor>Lime</BackColor></BelraDor.bravovio_DrawText><BelraDor.bravovio_DrawDateTime><Left>400</Left><Height>18</Height><TypText>bravovioNumberPage</TypText></BelraDor.bravovio_DrawDateTime></GalleNia.BRAVOVIO_PageHedar>
 <GalleNia.BRAVOVIO_PageDetail><Height>20</Height><BelraDor.bravovio_DrawText><Height>18</Height><FieldName>N</FieldName><BackColor>Red</BackColor></BelraDor.bravovio_DrawText></GalleNia.BRAVOVIO_PageDetail>
 <GalleNia.BRAVOVIO_PageDetailFinal><Height>40</Height><BelraDor.bravovio_DrawText><Width>200</Width><Height>30</Height><FieldName>V</FieldName><SumField>True</SumField><FormatString>{0:F2}</FormatString></BelraDor.bravovio_DrawText></GalleNia.BRAVOVIO_PageDetailFinal>
+<GalleNia.BRAVOVIO_PageFooter><Height>20</Height><BelraDor.bravovio_DrawDateTime><Height>18</Height><TypText>bravovioNumberPage</TypText></BelraDor.bravovio_DrawDateTime></GalleNia.BRAVOVIO_PageFooter>
 </GalleNia.BRAVOVIO_Page>";
 
         /// <summary>
@@ -154,8 +156,24 @@ namespace Tests
             return tops;
         }
 
+        /// <summary>
+        /// The page shows text in the box as an element draws it.
+        /// </summary>
+        static void AssertText(Bitmap page, string text, Rectangle box)
+        {
+            Bitmap expected = new Bitmap(827, 1169);
+            using (Graphics g = Graphics.FromImage(expected))
+            {
+                g.Clear(Color.White);
+                g.DrawString(text, new Font("Arial", 8.5F), Brushes.Black, box, new StringFormat());
+            }
+            for (int py = box.Top; py < box.Bottom; py++)
+                for (int px = box.Left; px < box.Right; px++)
+                    Assert.Equal(expected.GetPixel(px, py).ToArgb(), page.GetPixel(px, py).ToArgb());
+        }
+
         [Fact]
-        public void PrintReport_PrintsTitleOnce_HeaderOnEachPage_EveryRow_AndTheSumInTheFinalBand()
+        public void PrintReport_PrintsTitleOnce_HeaderOnEachPage_EveryRow_TheSumInTheFinalBand_AndPageNumbersFrom1()
         {
             string file = Path.Combine(NewFolder(), "T.bravovioR");
             File.WriteAllText(file, Report);
@@ -178,16 +196,37 @@ namespace Tests
 
             // The final band follows the last row with the column's total, drawn as the element
             // draws it.
-            int y = second.Last() + 20;
-            Bitmap expected = new Bitmap(827, 1169);
-            using (Graphics g = Graphics.FromImage(expected))
+            AssertText(pages[1], (60 * 61 / 2 + 60 * 0.25m).ToString("F2"), new Rectangle(39, second.Last() + 20, 200, 30));
+
+            // The page number in the header, and in the footer after the rows have broken the page.
+            AssertText(pages[0], "1", new Rectangle(439, 39 + 50, 60, 18));
+            AssertText(pages[1], "2", new Rectangle(439, 39, 60, 18));
+            AssertText(pages[0], "1", new Rectangle(39, 1071, 60, 18));
+        }
+
+        [Fact]
+        public void Documents_OpensTheInvoiceTemplateWithTheFieldsOfTheInvoiceForm()
+        {
+            BravovioCustomDocuments.formGeneratorDoc doc = new BravovioCustomDocuments.formGeneratorDoc();
+            // The runner has no GalleNia folder beside it: the shipped one is listed instead.
+            typeof(BravovioCustomDocuments.formGeneratorDoc).GetField("_strPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(doc, Shipped);
+            ComboBox folder = Ui.Find<ComboBox>(doc, c => c.DropDownStyle == ComboBoxStyle.DropDownList);
+            folder.Items.Add("Factura");
+            folder.SelectedItem = "Factura";
+            Ui.Find<ComboBox>(doc, c => c != folder).Text = "Faktura";
+            List<string> fields = null;
+            bool preview = false;
+            doc.Show();
+            Ui.Run(() => Click(doc, "Отвори"), f =>
             {
-                g.Clear(Color.White);
-                g.DrawString((60 * 61 / 2 + 60 * 0.25m).ToString("F2"), new Font("Arial", 8.5F), Brushes.Black, new Rectangle(39, y, 200, 30), new StringFormat());
-            }
-            for (int py = y; py < y + 30; py++)
-                for (int px = 39; px < 239; px++)
-                    Assert.Equal(expected.GetPixel(px, py).ToArgb(), pages[1].GetPixel(px, py).ToArgb());
+                ToolStrip bar = Ui.Find<ToolStrip>(f, t => t.Parent == f);
+                fields = bar.Items.OfType<ToolStripComboBox>().First().Items.Cast<string>().ToList();
+                preview = bar.Items.OfType<ToolStripButton>().First(b => b.Text == "Преглед").Enabled;
+            });
+            doc.Dispose();
+            Assert.Equal(TorsaVel.formFacturi.CreateTableFactura().Columns.Count + 1, fields.Count);
+            Assert.Contains("Slovom", fields);
+            Assert.True(preview);
         }
 
         [Fact]

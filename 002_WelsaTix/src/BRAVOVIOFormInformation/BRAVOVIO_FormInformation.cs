@@ -176,6 +176,11 @@ namespace BRAVOVIOFormInformation
                 BRAVOVIO_Utils.ShowMessage("Въведете валидно име на справката !", "Съобщение", BRAVOVIO_Utils.MessageBoxButtons.OK);
                 return;
             }
+            if (txtSQL.Text.Trim() == "")
+            {
+                BRAVOVIO_Utils.ShowMessage("Въведете SQL на справката !", "Съобщение", BRAVOVIO_Utils.MessageBoxButtons.OK);
+                return;
+            }
             string path = FileDir + "\\" + name;
             if (_strNameEdit == "" && File.Exists(path))
             {

@@ -38,10 +38,7 @@ namespace BelraDor
         /// change afterwards.
         /// </summary>
         private DateTime dt = DateTime.Now;
-        /// <summary>
-        /// hh gives a 12-hour clock without an AM/PM marker.
-        /// </summary>
-        protected string _strFormatDateTime = "dd.MM.yyyy hh:mm";
+        protected string _strFormatDateTime = "dd.MM.yyyy HH:mm";
         public bravovio_DrawDateTime(Control p):base(p) 
         {
             this.ColorText = Color.Black;

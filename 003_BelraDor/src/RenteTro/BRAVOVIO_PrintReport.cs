@@ -31,6 +31,11 @@ namespace RenteTro
         private float _MYPage;
         private int _iCurrentRow;
         private int _iNumberPage;
+        /// <summary>
+        /// The page being printed, counted from 1. _iNumberPage already counts the next page once a
+        /// band has broken the page, before the footer is drawn.
+        /// </summary>
+        private int _iPrintPage;
 
         private int _FOOTR_HEIGHT;
         private int _FINALDETAIL_HEIGHT;
@@ -166,6 +171,7 @@ namespace RenteTro
         private void _doc_PrintPage(object o, PrintPageEventArgs e)
         {
               e.HasMorePages = false;
+            _iPrintPage = _iNumberPage + 1;
             
             if (!e.PageSettings.Landscape)
             {
@@ -362,11 +368,9 @@ namespace RenteTro
                         else
                         {
 
-                            // Page-number elements show _iNumberPage, which starts at 0 on the
-                            // first page.
                             if (detal._component[i] is BelraDor.bravovio_DrawDateTime && (detal._component[i] as BelraDor.bravovio_DrawDateTime).TypText==BelraDor.bravovio_DrawDateTime.TypeText.bravovioNumberPage)
                             {
-                                (detal._component[i] as BelraDor.bravovio_DrawDateTime).Text = _iNumberPage.ToString();
+                                (detal._component[i] as BelraDor.bravovio_DrawDateTime).Text = _iPrintPage.ToString();
                             }
                             
                             (detal._component[i] as BelraDor.bravovio_DrawText)._paintCurrent(e, _X, _Y, (detal._component[i] as BelraDor.bravovio_DrawText).Text);

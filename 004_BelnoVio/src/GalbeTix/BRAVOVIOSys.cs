@@ -305,6 +305,15 @@ namespace GalbeTix
             return tbl;
         }
         /// <summary>
+        /// The table the invoice form prints Faktura with (folder Factura), for the designer.
+        /// </summary>
+        public static DataTable CreatePrintTableFactura(bool bolAddDefRow)
+        {
+            DataTable tbl = TorsaVel.formFacturi.CreateTableFactura();
+            if (bolAddDefRow) tbl.Rows.Add(tbl.NewRow());
+            return tbl;
+        }
+        /// <summary>
         /// Invoice line table with typed columns. N is Int32, Kol, PriceDDS, Price and Suma are
         /// Decimal, and the rest are strings, so values must fit those types.
         /// </summary>

@@ -940,10 +940,10 @@ namespace TorsaVel
 		}
 
 		/// <summary>
-		/// Builds one report row per invoice line. The header, company, total and payment fields
-		/// are repeated on every row. bolOriginal chooses the "ОРИГИНАЛ" or "КОПИЕ" mark.
+		/// The invoice's print table, without rows; the template designer binds its fields
+		/// (GalbeTix.BRAVOVIOSys.CreatePrintTableFactura).
 		/// </summary>
-		private DataTable CreateDataTableFactura(bool bolOriginal)
+		internal static DataTable CreateTableFactura()
 		{
 
 			DataTable tblFactura = new DataTable();
@@ -1132,7 +1132,16 @@ namespace TorsaVel
 			DataColumn colSlovom = new DataColumn("Slovom", typeof(string));
 			colSlovom.Caption = "Словом от фактурата";
 			tblFactura.Columns.Add(colSlovom);
+			return tblFactura;
+		}
 
+		/// <summary>
+		/// Builds one report row per invoice line. The header, company, total and payment fields
+		/// are repeated on every row. bolOriginal chooses the "ОРИГИНАЛ" or "КОПИЕ" mark.
+		/// </summary>
+		private DataTable CreateDataTableFactura(bool bolOriginal)
+		{
+			DataTable tblFactura = CreateTableFactura();
 			// The amount in words is computed once from the gross total and reused for every row.
 			string strSlovom = BRAVOVIO_Utils.BRAVOVIOUtils.Slovom(decimal.Parse(txtSuma.Text));
 			DataRow rowFactura;
