@@ -2,14 +2,12 @@
 # Debian machine (run as root): Mono, Xvfb when there is no display, the Firebird 3 server with
 # SYSDBA's password set to the one hotel_settings.xml names (masterkey), the empty database
 # /var/lib/firebird/3.0/data/hotel.fdb when there is none (the program fills it at its first start),
-# a print server with the printer PDF (CUPS-PDF) for printing and print preview, and xdg-open,
-# through which Mono opens a web address.
+# and a print server with the printer PDF (CUPS-PDF) for printing and print preview.
 need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v Xvfb >/dev/null || need+=(xvfb)
 command -v isql-fb >/dev/null || need+=(firebird3.0-server firebird3.0-utils)
 command -v cupsd >/dev/null || need+=(cups-daemon cups-client printer-driver-cups-pdf)
-command -v xdg-open >/dev/null || need+=(xdg-utils)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
