@@ -117,12 +117,12 @@ namespace Tests
             Get<TextBox>(f, "txtGosti").Text = "2";
             Ui.Run(() => Tool(f, "Запис"));
             object id = Db.Scalar("SELECT ID FROM H_ROOM_TYPE WHERE NAME='Двойна' AND BROI_GOSTI=2");
-            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_ZENI_ROOM_DETAIL WHERE ID_TYPE_ROOM=" + id));
+            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_ZENI_ROOM_DETAIL WHERE ID_TYPE_ROOM=@p0", id));
 
             Class_Hotel_Utils.executeSQLWith("INSERT INTO H_ROOM (ID,NOMER,ID_ROOM_TYPE) VALUES (1,100,@p0)", "", id);
             Ui.Run(() => Tool(f, "Изтриване"), Yes);
             f.Close();
-            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_ROOM_TYPE WHERE ID=" + id));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_ROOM_TYPE WHERE ID=@p0", id));
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_ZENI_ROOM_DETAIL"));
             Assert.Equal(0, Db.Count("SELECT ID_ROOM_TYPE FROM H_ROOM WHERE ID=1"));
         }
@@ -161,7 +161,7 @@ namespace Tests
             Class_Hotel_Utils.executeSQLWith("INSERT INTO H_NASTANI (ID,ID_FIRM) VALUES (1,@p0)", "", id);
             Ui.Run(() => Tool(list, "Изтриване"), Yes);
             list.Close();
-            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_FIRMS WHERE ID=" + id));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_FIRMS WHERE ID=@p0", id));
             Assert.Equal(1, Db.Count("SELECT ID_FIRM FROM H_NASTANI"));
         }
 
@@ -183,11 +183,11 @@ namespace Tests
             Get<TextBox>(k, "txtOtstapka").Text = "10";
             Ui.Run(() => Tool(k, "Запис"));
             k.Close();
-            Assert.Equal(10m, Db.Scalar("SELECT OTSTAPKA FROM H_CLIENT_KARTA WHERE NOMER='K-1' AND ID_CLIENT=" + id));
+            Assert.Equal(10m, Db.Scalar("SELECT OTSTAPKA FROM H_CLIENT_KARTA WHERE NOMER='K-1' AND ID_CLIENT=@p0", id));
 
             Ui.Run(() => Tool(f, "Изтриване"), Yes);
             f.Close();
-            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_CLIENTS WHERE ID=" + id));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_CLIENTS WHERE ID=@p0", id));
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_CLIENT_KARTA"));
         }
 
@@ -237,7 +237,7 @@ namespace Tests
             main.Dispose();
             Assert.Equal(1, dialogs.Count);
             Assert.Equal(1, shown);
-            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_USERS_SET WHERE ID_USER=" + id));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_USERS_SET WHERE ID_USER=@p0", id));
         }
 
         [Fact]

@@ -48,14 +48,14 @@ namespace Tests
             return path;
         }
 
-        public static object Scalar(string sql)
+        public static object Scalar(string sql, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable(sql).Rows[0][0];
+            return Class_Hotel_Utils.fillDataTableWith(sql, values).Rows[0][0];
         }
 
-        public static int Count(string sql)
+        public static int Count(string sql, params object[] values)
         {
-            return Convert.ToInt32(Scalar(sql));
+            return Convert.ToInt32(Scalar(sql, values));
         }
     }
 }

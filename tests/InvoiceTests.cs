@@ -233,8 +233,7 @@ namespace Tests
         public void PaymentDialog_OpensTheInvoiceFilledFromTheBill_WithTheHotelsVatGroupA()
         {
             Setup();
-            Class_Hotel_Utils.executeSQLBig(new string[] {
-                "INSERT INTO H_VAT_DEFAULT (ID_HOTEL,OPT,VAT_GROUP) VALUES (1,'" + Form1._VAT_ROOM_OPT + "','А')" }, "");
+            Class_Hotel_Utils.executeSQLWith("INSERT INTO H_VAT_DEFAULT (ID_HOTEL,OPT,VAT_GROUP) VALUES (1,@p0,'А')", "", Form1._VAT_ROOM_OPT);
             DataTable bill = Class_Hotel_GetData.CREATE_SMETKA_TABLE();
             bill.Rows.Add("Нощувка", "нощ", "2", "100.00", "", "0", "100.00", "100.00", "0", "0", "0", "0", "0");
             bill.Rows.Add("Минерална вода", "бр", "4", "12.00", "Б", "0", "12.00", "12.00", "0", "0", "0", "0", "0");

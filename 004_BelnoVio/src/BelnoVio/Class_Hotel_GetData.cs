@@ -175,24 +175,24 @@ namespace BelnoVio
             return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_HOTEL "+where);
         }
         //--------------------
-        public static DataTable get_TABLE_Buildings(string where)
+        public static DataTable get_TABLE_Buildings(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_BUILDING " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_BUILDING " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Etaj(string where)
+        public static DataTable get_TABLE_Etaj(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_FLOAR " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_FLOAR " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Room(string where)
+        public static DataTable get_TABLE_Room(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_ROOM " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_ROOM " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Room_And_Type(string where)
+        public static DataTable get_TABLE_Room_And_Type(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT H_ROOM.ID AS ID, H_ROOM.ID_HOTEL AS ID_HOTEL, H_ROOM.ID_BUILDING AS ID_BUILDING,H_ROOM.ID_FLOAR AS ID_FLOAR,H_ROOM.NOMER AS NOMER,H_ROOM.NAME AS NAME,H_ROOM.KARTA_NO AS KARTA_NO,H_ROOM_TYPE.NAME AS ROOM_TYPE,H_ROOM_TYPE.BROI_GOSTI AS BROI_GOSTI,H_ROOM.PHONE AS PHONE,H_ROOM.PIC_FILE AS PIC_FILE,H_ROOM.IS_BLOKED AS IS_BLOKED,H_ROOM.IS_FOR_CLEAR AS IS_FOR_CLEAR,H_FIRMS.NAME AS FIRM,H_ROOM.OPISANIE AS OPISANIE,H_ROOM.IS_ZAETA AS IS_ZAETA FROM H_ROOM,H_ROOM_TYPE,H_FIRMS WHERE H_ROOM.ID_ROOM_TYPE=H_ROOM_TYPE.ID AND H_ROOM.ID_FIRM=H_FIRMS.ID " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT H_ROOM.ID AS ID, H_ROOM.ID_HOTEL AS ID_HOTEL, H_ROOM.ID_BUILDING AS ID_BUILDING,H_ROOM.ID_FLOAR AS ID_FLOAR,H_ROOM.NOMER AS NOMER,H_ROOM.NAME AS NAME,H_ROOM.KARTA_NO AS KARTA_NO,H_ROOM_TYPE.NAME AS ROOM_TYPE,H_ROOM_TYPE.BROI_GOSTI AS BROI_GOSTI,H_ROOM.PHONE AS PHONE,H_ROOM.PIC_FILE AS PIC_FILE,H_ROOM.IS_BLOKED AS IS_BLOKED,H_ROOM.IS_FOR_CLEAR AS IS_FOR_CLEAR,H_FIRMS.NAME AS FIRM,H_ROOM.OPISANIE AS OPISANIE,H_ROOM.IS_ZAETA AS IS_ZAETA FROM H_ROOM,H_ROOM_TYPE,H_FIRMS WHERE H_ROOM.ID_ROOM_TYPE=H_ROOM_TYPE.ID AND H_ROOM.ID_FIRM=H_FIRMS.ID " + where, values);
         }
         //--------------------
         public static int get_NEXT_ROOM_NUMBER(string id_hotel, string id_building, string id_floar)
@@ -251,24 +251,24 @@ namespace BelnoVio
             return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_USERS " + where);
         }
         //--------------------
-        public static DataTable get_TABLE_Zeni_Uslugi(string where)
+        public static DataTable get_TABLE_Zeni_Uslugi(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_ZENI_USLUGI " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_ZENI_USLUGI " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Otstapki(string where)
+        public static DataTable get_TABLE_Otstapki(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_OTSTAPKI " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_OTSTAPKI " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Kasi(string where)
+        public static DataTable get_TABLE_Kasi(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_KASI " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_KASI " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Zeni_Room_Start(string where)
+        public static DataTable get_TABLE_Zeni_Room_Start(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_ZENI_ROOM_START " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_ZENI_ROOM_START " + where, values);
         }
         //--------------------
         public static DataTable get_TABLE_Zeni_Room_Detail(string where)
@@ -276,14 +276,14 @@ namespace BelnoVio
             return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_ZENI_ROOM_DETAIL " + where);
         }
         //--------------------
-        public static DataTable get_TABLE_Zeni_Room_Detail_Type(string where)
+        public static DataTable get_TABLE_Zeni_Room_Detail_Type(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT H_ZENI_ROOM_DETAIL.ID AS ID,H_ZENI_ROOM_DETAIL.ID_ZENI_ROOM_START AS ID_ZENI_ROOM_START,H_ZENI_ROOM_DETAIL.ID_HOTEL AS ID_HOTEL,H_ZENI_ROOM_DETAIL.ID_BUILDING AS ID_BUILDING,H_ROOM_TYPE.NAME AS H_TYPE_ROOM,H_ZENI_ROOM_DETAIL.M_ZENA_ALL AS M_ZENA_ALL,H_ZENI_ROOM_DETAIL.M_ZENA_BIG AS M_ZENA_BIG,H_ZENI_ROOM_DETAIL.M_ZENA_SMALL AS M_ZENA_SMALL,H_ZENI_ROOM_DETAIL.M_ZENA_DOP_LEG AS M_ZENA_DOP_LEG,H_ZENI_ROOM_DETAIL.M_ZENA_HOUR AS M_ZENA_HOUR,H_ZENI_ROOM_DETAIL.T_ZENA_ALL AS T_ZENA_ALL,H_ZENI_ROOM_DETAIL.T_ZENA_BIG AS T_ZENA_BIG,H_ZENI_ROOM_DETAIL.T_ZENA_SMALL AS T_ZENA_SMALL,H_ZENI_ROOM_DETAIL.T_ZENA_DOP_LEG AS T_ZENA_DOP_LEG, H_ZENI_ROOM_DETAIL.T_ZENA_HOUR AS T_ZENA_HOUR, H_ZENI_ROOM_DETAIL.ID_TYPE_ROOM AS ID_TYPE_ROOM, H_ROOM_TYPE.BROI_GOSTI AS BROI_GOSTI  FROM H_ZENI_ROOM_DETAIL,H_ROOM_TYPE WHERE H_ZENI_ROOM_DETAIL.ID_TYPE_ROOM=H_ROOM_TYPE.ID " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT H_ZENI_ROOM_DETAIL.ID AS ID,H_ZENI_ROOM_DETAIL.ID_ZENI_ROOM_START AS ID_ZENI_ROOM_START,H_ZENI_ROOM_DETAIL.ID_HOTEL AS ID_HOTEL,H_ZENI_ROOM_DETAIL.ID_BUILDING AS ID_BUILDING,H_ROOM_TYPE.NAME AS H_TYPE_ROOM,H_ZENI_ROOM_DETAIL.M_ZENA_ALL AS M_ZENA_ALL,H_ZENI_ROOM_DETAIL.M_ZENA_BIG AS M_ZENA_BIG,H_ZENI_ROOM_DETAIL.M_ZENA_SMALL AS M_ZENA_SMALL,H_ZENI_ROOM_DETAIL.M_ZENA_DOP_LEG AS M_ZENA_DOP_LEG,H_ZENI_ROOM_DETAIL.M_ZENA_HOUR AS M_ZENA_HOUR,H_ZENI_ROOM_DETAIL.T_ZENA_ALL AS T_ZENA_ALL,H_ZENI_ROOM_DETAIL.T_ZENA_BIG AS T_ZENA_BIG,H_ZENI_ROOM_DETAIL.T_ZENA_SMALL AS T_ZENA_SMALL,H_ZENI_ROOM_DETAIL.T_ZENA_DOP_LEG AS T_ZENA_DOP_LEG, H_ZENI_ROOM_DETAIL.T_ZENA_HOUR AS T_ZENA_HOUR, H_ZENI_ROOM_DETAIL.ID_TYPE_ROOM AS ID_TYPE_ROOM, H_ROOM_TYPE.BROI_GOSTI AS BROI_GOSTI  FROM H_ZENI_ROOM_DETAIL,H_ROOM_TYPE WHERE H_ZENI_ROOM_DETAIL.ID_TYPE_ROOM=H_ROOM_TYPE.ID " + where, values);
         }
         //--------------------
-        public static DataTable get_TABLE_Zeni_Room_Bording(string where)
+        public static DataTable get_TABLE_Zeni_Room_Bording(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT * FROM H_ZENI_ROOM_BORDING " + where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT * FROM H_ZENI_ROOM_BORDING " + where, values);
         }
         //--------------------
         public static DataTable get_TABLE_Room_Legla(string _ID_ROOM)
@@ -314,9 +314,9 @@ namespace BelnoVio
             return result;
         }
         //--------------------
-        public static DataTable get_TABLE_Reservation(string where)
+        public static DataTable get_TABLE_Reservation(string where, params object[] values)
         {
-            return Class_Hotel_Utils.fillDataTable("SELECT H_NASTANI.ID AS ID,H_NASTANI.NOMER_RESERVATION AS NOMER_RESERVATION,H_NASTANI.NAME_RESERVATION AS NAME_RESERVATION,H_NASTANI.ID_ROOM AS ID_ROOM,H_ROOM.NOMER AS NOMER,H_NASTANI.TYPE_RESERVATION AS TYPE_RESERVATION,H_NASTANI.OT_DATA AS OT_DATA,H_NASTANI.DAYS AS DAYS,H_NASTANI.DO_DATA AS DO_DATA,H_NASTANI.ID_FIRM AS ID_FIRM,H_FIRMS.NAME AS FIRM_NAME,H_NASTANI.ID_CLIENT AS ID_CLIENT,H_CLIENTS.NAME AS CLIENT_NAME,H_NASTANI.SUMA AS SUMA,H_NASTANI.ID_HOTEL AS ID_HOTEL,H_NASTANI.ID_BUILDING AS ID_BUILDING,H_NASTANI.SUMA_ALL AS SUMA_ALL,H_NASTANI.BEL_RESERVATION AS BEL_RESERVATION FROM H_NASTANI,H_FIRMS,H_CLIENTS,H_ROOM WHERE  H_NASTANI.ID_ROOM = H_ROOM.ID AND H_NASTANI.ID_FIRM = H_FIRMS.ID AND H_NASTANI.IS_RESERVATION=1 AND H_NASTANI.ID_CLIENT = H_CLIENTS.ID "+where);
+            return Class_Hotel_Utils.fillDataTableWith("SELECT H_NASTANI.ID AS ID,H_NASTANI.NOMER_RESERVATION AS NOMER_RESERVATION,H_NASTANI.NAME_RESERVATION AS NAME_RESERVATION,H_NASTANI.ID_ROOM AS ID_ROOM,H_ROOM.NOMER AS NOMER,H_NASTANI.TYPE_RESERVATION AS TYPE_RESERVATION,H_NASTANI.OT_DATA AS OT_DATA,H_NASTANI.DAYS AS DAYS,H_NASTANI.DO_DATA AS DO_DATA,H_NASTANI.ID_FIRM AS ID_FIRM,H_FIRMS.NAME AS FIRM_NAME,H_NASTANI.ID_CLIENT AS ID_CLIENT,H_CLIENTS.NAME AS CLIENT_NAME,H_NASTANI.SUMA AS SUMA,H_NASTANI.ID_HOTEL AS ID_HOTEL,H_NASTANI.ID_BUILDING AS ID_BUILDING,H_NASTANI.SUMA_ALL AS SUMA_ALL,H_NASTANI.BEL_RESERVATION AS BEL_RESERVATION FROM H_NASTANI,H_FIRMS,H_CLIENTS,H_ROOM WHERE  H_NASTANI.ID_ROOM = H_ROOM.ID AND H_NASTANI.ID_FIRM = H_FIRMS.ID AND H_NASTANI.IS_RESERVATION=1 AND H_NASTANI.ID_CLIENT = H_CLIENTS.ID "+ where, values);
         }
         //--------------------
         public static BRAVOVIOSys.struct_Partner GetPartnerRow(object Id, object isFirma, FbConnection db)

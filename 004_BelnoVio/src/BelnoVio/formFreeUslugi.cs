@@ -114,10 +114,11 @@ namespace BelnoVio
         /// </summary>
         internal static void FillUsluga(ComboBox usluga, ComboBox otstapka)
         {
-            string where = "WHERE ID_HOTEL=" + int.Parse(Form1._ID_HOTEL) + " AND ID_BUILDING=" + int.Parse(Form1._ID_BUILDING);
+            string where = "WHERE ID_HOTEL=@p0 AND ID_BUILDING=@p1";
+            object[] ids = { int.Parse(Form1._ID_HOTEL), int.Parse(Form1._ID_BUILDING) };
             usluga.DisplayMember = "NAME";
-            usluga.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Uslugi(where + " ORDER BY NAME");
-            DataTable o = Class_Hotel_GetData.get_TABLE_Otstapki(where + " ORDER BY PROCENT");
+            usluga.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Uslugi(where + " ORDER BY NAME", ids);
+            DataTable o = Class_Hotel_GetData.get_TABLE_Otstapki(where + " ORDER BY PROCENT", ids);
             DataRow none = o.NewRow();
             none["NAME"] = "без отстъпка";
             none["PROCENT"] = 0m;

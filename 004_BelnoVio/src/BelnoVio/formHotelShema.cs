@@ -50,7 +50,7 @@ namespace BelnoVio
             DataTable t = new DataTable();
             foreach (string c in new string[] { "id", "RoomNo", "TypRoom", "zaetost", "Color1", "Color2", "Clean", "Block", "Napuska", "AllBed", "BusyBed", "FreeBed", "Hint" })
                 t.Columns.Add(c);
-            DataTable rooms = Class_Hotel_GetData.get_TABLE_Room_And_Type("AND H_ROOM.ID_HOTEL=" + int.Parse(Form1._ID_HOTEL) + " AND H_ROOM.ID_BUILDING=" + int.Parse(Form1._ID_BUILDING) + " ORDER BY H_ROOM.NOMER");
+            DataTable rooms = Class_Hotel_GetData.get_TABLE_Room_And_Type("AND H_ROOM.ID_HOTEL=@p0 AND H_ROOM.ID_BUILDING=@p1 ORDER BY H_ROOM.NOMER", int.Parse(Form1._ID_HOTEL), int.Parse(Form1._ID_BUILDING));
             DataTable stays = Class_Hotel_Utils.fillDataTableWith("SELECT N.ID_ROOM,N.IS_CHAS,N.DO_DATA,N.DO_CHAS,C.NAME,COALESCE(N.SUMA_ALL,0)+COALESCE(N.SUM_BORD,0) AS DUE,"
                 + "(SELECT COUNT(*) FROM H_NASTANI_ROOMS G WHERE G.ID_NASTANI=N.ID) AS BUSY,(SELECT COALESCE(SUM(P.SUMA),0) FROM H_NASTANI_PAYS P WHERE P.ID_NASTANI=N.ID) AS PAID "
                 + "FROM H_NASTANI N LEFT JOIN H_CLIENTS C ON C.ID=N.ID_CLIENT WHERE N.IS_RESERVATION=0 AND N.ID_HOTEL=@p0 AND N.ID_BUILDING=@p1", Form1._ID_HOTEL, Form1._ID_BUILDING);

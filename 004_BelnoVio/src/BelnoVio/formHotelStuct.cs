@@ -241,7 +241,7 @@ namespace BelnoVio
             txtAddress.Text = text(r, "ADDRESS");
             txtPhone.Text = text(r, "PHONE");
             txtType.Text = text(r, "TYPE_HOTEL");
-            show(gridBuilding, idHotel == "" ? null : Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=" + idHotel + " ORDER BY ID"), "NAME", "Сграда");
+            show(gridBuilding, idHotel == "" ? null : Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=@p0 ORDER BY ID", idHotel), "NAME", "Сграда");
             buildingSelected();
         }
 
@@ -250,14 +250,14 @@ namespace BelnoVio
             DataRowView r = current(gridBuilding);
             idBuilding = text(r, "ID");
             txtBuildingName.Text = text(r, "NAME");
-            show(gridFloar, idBuilding == "" ? null : Class_Hotel_GetData.get_TABLE_Etaj("WHERE ID_BUILDING=" + idBuilding + " ORDER BY TAG_ROOM"), "TAG_ROOM", "Етаж");
+            show(gridFloar, idBuilding == "" ? null : Class_Hotel_GetData.get_TABLE_Etaj("WHERE ID_BUILDING=@p0 ORDER BY TAG_ROOM", idBuilding), "TAG_ROOM", "Етаж");
             floarSelected();
         }
 
         private void floarSelected()
         {
             idFloar = text(current(gridFloar), "ID");
-            show(gridRoom, idFloar == "" ? null : Class_Hotel_GetData.get_TABLE_Room_And_Type("AND H_ROOM.ID_FLOAR=" + idFloar + " ORDER BY H_ROOM.NOMER"), "NOMER", "Стая");
+            show(gridRoom, idFloar == "" ? null : Class_Hotel_GetData.get_TABLE_Room_And_Type("AND H_ROOM.ID_FLOAR=@p0 ORDER BY H_ROOM.NOMER", idFloar), "NOMER", "Стая");
             if (gridRoom.DataSource != null)
             {
                 gridRoom.Columns["ROOM_TYPE"].Visible = true;
@@ -269,7 +269,7 @@ namespace BelnoVio
         private void roomSelected()
         {
             idRoom = text(current(gridRoom), "ID");
-            DataTable dt = Class_Hotel_GetData.get_TABLE_Room("WHERE ID=" + (idRoom == "" ? "-1" : idRoom));
+            DataTable dt = Class_Hotel_GetData.get_TABLE_Room("WHERE ID=@p0", idRoom == "" ? "-1" : idRoom);
             if (dt.Rows.Count > 0)
             {
                 txtNomer.Text = dt.Rows[0]["NOMER"].ToString();

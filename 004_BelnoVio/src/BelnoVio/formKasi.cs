@@ -80,7 +80,7 @@ namespace BelnoVio
         private void loadRows(string selectId)
         {
             clearRow();
-            this.gridKasi.DataSource = Class_Hotel_GetData.get_TABLE_Kasi("WHERE ID_HOTEL=" + formZeniRooms.Id(comboHotel.SelectedValue) + " ORDER BY ID");
+            this.gridKasi.DataSource = Class_Hotel_GetData.get_TABLE_Kasi("WHERE ID_HOTEL=@p0 ORDER BY ID", formZeniRooms.Id(comboHotel.SelectedValue));
             this.gridKasi.Columns["ID"].Visible = false;
             this.gridKasi.Columns["ID_HOTEL"].Visible = false;
             this.gridKasi.Columns["NAME"].HeaderText = "Каса";

@@ -76,7 +76,7 @@ namespace BelnoVio
         {
             string hotel = formZeniRooms.Id(comboHotel.SelectedValue);
             if (hotel == "") return;
-            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=" + hotel);
+            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=@p0", hotel);
             if (this.comboBuilding.Items.Count == 0) loadRows("");
         }
 
@@ -91,7 +91,7 @@ namespace BelnoVio
             this.gridOtstapki.DataSource = null;
             clearRow();
             if (hotel == "" || building == "") return;
-            this.gridOtstapki.DataSource = Class_Hotel_GetData.get_TABLE_Otstapki("WHERE ID_HOTEL=" + hotel + " AND ID_BUILDING=" + building + " ORDER BY PROCENT");
+            this.gridOtstapki.DataSource = Class_Hotel_GetData.get_TABLE_Otstapki("WHERE ID_HOTEL=@p0 AND ID_BUILDING=@p1 ORDER BY PROCENT", hotel, building);
             this.gridOtstapki.Columns["ID"].Visible = false;
             this.gridOtstapki.Columns["ID_HOTEL"].Visible = false;
             this.gridOtstapki.Columns["ID_BUILDING"].Visible = false;

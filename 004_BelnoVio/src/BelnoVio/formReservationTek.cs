@@ -45,7 +45,7 @@ namespace BelnoVio
 
         private void ShowReservations()
         {
-            DataTable dt = Class_Hotel_GetData.get_TABLE_Reservation("AND H_NASTANI.ID_HOTEL=" + int.Parse(Form1._ID_HOTEL) + " ORDER BY H_NASTANI.OT_DATA,H_NASTANI.NOMER_RESERVATION");
+            DataTable dt = Class_Hotel_GetData.get_TABLE_Reservation("AND H_NASTANI.ID_HOTEL=@p0 ORDER BY H_NASTANI.OT_DATA,H_NASTANI.NOMER_RESERVATION", int.Parse(Form1._ID_HOTEL));
             dt.Columns.Add("PAID", typeof(decimal)).SetOrdinal(dt.Columns["SUMA_ALL"].Ordinal + 1);
             DataTable paid = Class_Hotel_Utils.fillDataTableWith("SELECT P.ID_NASTANI,SUM(P.SUMA) FROM H_NASTANI_PAYS P JOIN H_NASTANI N ON N.ID=P.ID_NASTANI "
                 + "WHERE N.IS_RESERVATION=1 AND N.ID_HOTEL=@p0 GROUP BY P.ID_NASTANI", Form1._ID_HOTEL);
@@ -128,7 +128,7 @@ namespace BelnoVio
         /// </summary>
         internal static void PrintReservation(string id)
         {
-            DataTable dt = Class_Hotel_GetData.get_TABLE_Reservation("AND H_NASTANI.ID=" + long.Parse(id));
+            DataTable dt = Class_Hotel_GetData.get_TABLE_Reservation("AND H_NASTANI.ID=@p0", long.Parse(id));
             if (dt.Rows.Count == 0) return;
             DataRow r = dt.Rows[0];
             Class_Hotel_Get_Info.GetClientInfo c = new Class_Hotel_Get_Info.GetClientInfo(r["ID_CLIENT"].ToString());

@@ -267,7 +267,7 @@ namespace BelnoVio
         {
             string hotel = Id(comboHotel.SelectedValue);
             if (hotel == "") return;
-            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=" + hotel);
+            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=@p0", hotel);
             if (this.comboBuilding.Items.Count == 0) loadLists("");
         }
 
@@ -285,7 +285,7 @@ namespace BelnoVio
             this.gridList.DataSource = null;
             clearList();
             if (hotel == "" || building == "") return;
-            this.gridList.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Room_Start("WHERE ID_HOTEL=" + hotel + " AND ID_BUILDING=" + building + " ORDER BY IS_DEFAULT DESC, DATE_OT");
+            this.gridList.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Room_Start("WHERE ID_HOTEL=@p0 AND ID_BUILDING=@p1 ORDER BY IS_DEFAULT DESC, DATE_OT", hotel, building);
             this.gridList.Columns["ID"].Visible = false;
             this.gridList.Columns["ID_HOTEL"].Visible = false;
             this.gridList.Columns["ID_BUILDING"].Visible = false;
@@ -317,7 +317,7 @@ namespace BelnoVio
             this.dateTo.Value = row.Cells["DATE_TO"].Value is DateTime ? (DateTime)row.Cells["DATE_TO"].Value : DateTime.Today;
             this.chkDefault.Checked = row.Cells["IS_DEFAULT"].Value.ToString() == "1";
 
-            this.gridZeni.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Room_Detail_Type("AND H_ZENI_ROOM_DETAIL.ID_ZENI_ROOM_START=" + _ID_LIST + " ORDER BY H_ROOM_TYPE.ID");
+            this.gridZeni.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Room_Detail_Type("AND H_ZENI_ROOM_DETAIL.ID_ZENI_ROOM_START=@p0 ORDER BY H_ROOM_TYPE.ID", _ID_LIST);
             foreach (string c in new string[] { "ID", "ID_ZENI_ROOM_START", "ID_HOTEL", "ID_BUILDING", "ID_TYPE_ROOM" })
                 this.gridZeni.Columns[c].Visible = false;
             this.gridZeni.Columns["H_TYPE_ROOM"].HeaderText = "Тип стая";
@@ -331,7 +331,7 @@ namespace BelnoVio
             }
 
             this.gridZeni.AutoResizeColumns();
-            DataTable bord = Class_Hotel_GetData.get_TABLE_Zeni_Room_Bording("WHERE ID_ZENI_ROOM_START=" + _ID_LIST);
+            DataTable bord = Class_Hotel_GetData.get_TABLE_Zeni_Room_Bording("WHERE ID_ZENI_ROOM_START=@p0", _ID_LIST);
             for (int i = 0; i < BORD.Length; i++)
                 this.txtBord[i].Text = Money(bord.Rows.Count > 0 ? Convert.ToDecimal(bord.Rows[0][BORD[i]]) : 0m);
             bord.Dispose();

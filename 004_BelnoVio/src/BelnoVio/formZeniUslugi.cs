@@ -88,7 +88,7 @@ namespace BelnoVio
         {
             string hotel = formZeniRooms.Id(comboHotel.SelectedValue);
             if (hotel == "") return;
-            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=" + hotel);
+            this.comboBuilding.DataSource = Class_Hotel_GetData.get_TABLE_Buildings("WHERE ID_HOTEL=@p0", hotel);
             if (this.comboBuilding.Items.Count == 0) loadRows("");
         }
 
@@ -103,7 +103,7 @@ namespace BelnoVio
             this.gridUslugi.DataSource = null;
             clearRow();
             if (hotel == "" || building == "") return;
-            this.gridUslugi.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Uslugi("WHERE ID_HOTEL=" + hotel + " AND ID_BUILDING=" + building + " ORDER BY NAME");
+            this.gridUslugi.DataSource = Class_Hotel_GetData.get_TABLE_Zeni_Uslugi("WHERE ID_HOTEL=@p0 AND ID_BUILDING=@p1 ORDER BY NAME", hotel, building);
             this.gridUslugi.Columns["ID"].Visible = false;
             this.gridUslugi.Columns["ID_HOTEL"].Visible = false;
             this.gridUslugi.Columns["ID_BUILDING"].Visible = false;
