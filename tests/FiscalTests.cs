@@ -108,6 +108,32 @@ namespace Tests
         }
 
         [Fact]
+        public void Device_AnEmptyPaySum_StillClosesTheReceipt()
+        {
+            string model = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            FormPrint fp = new FormPrint();
+            fp._FILE_NAME = SaveSettings(true, model, "", true);
+            fp._TBL_PRINT = FormPrint._CreateTable();
+            fp._TBL_PRINT.Rows.Add("1", "Нощувка", "1", "12.50", "Б", "0", "");
+            string record = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FiscalDevice", model + "_COM3.txt");
+            try
+            {
+                Ui.Run(() => fp.ShowDialog(), f =>
+                {
+                    Assert.Throws<FormatException>(() => Ui.Find<Button>(f, b => b.Text == "ПЕЧАТ").PerformClick());
+                });
+                string[] lines = File.ReadAllLines(record);
+                Assert.Equal(new[] { "ITEM 1;Нощувка;1;12.50;;Б", "CLOSE" }, System.Linq.Enumerable.Skip(lines, 1));
+            }
+            finally
+            {
+                fp.Dispose();
+                File.Delete(Application.StartupPath + "/" + fp._FILE_NAME);
+                File.Delete(record);
+            }
+        }
+
+        [Fact]
         public void NoDataOrNoSettings_ShowTheMessage_AndTheProgramStaysOpen()
         {
             Form main = new Form();

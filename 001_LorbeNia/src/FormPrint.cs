@@ -199,34 +199,36 @@ namespace LorbeNia
                 //--------------------------------------------------
                 if (driver == "Драйвер на 'РГБ и ИЗОТ-СЕРВИЗ'")
                 {
-                    System.IO.StreamWriter file = System.IO.File.CreateText(createFileName());
-                    // The first line of the order file is whatever value the hidden options dialog
-                    // holds, ahead of all item lines.
-                    file.WriteLine(HiddenOption._RETURN_OPTION);
-                    
-                    for (int i = 0; i < _TBL_PRINT.Rows.Count; i++)
+                    using (System.IO.StreamWriter file = System.IO.File.CreateText(createFileName()))
                     {
-                        // A discount of "0" or empty writes the item without a discount field. Any
-                        // other value is appended after "@-", so a discount of 5 becomes
-                        // "...@VAT_GROUP@-5".
-                        if (_TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString() == "0" || _TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString() == "")
+                        // The first line of the order file is whatever value the hidden options dialog
+                        // holds, ahead of all item lines.
+                        file.WriteLine(HiddenOption._RETURN_OPTION);
+                    
+                        for (int i = 0; i < _TBL_PRINT.Rows.Count; i++)
                         {
-                            file.WriteLine(_TBL_PRINT.Rows[i][TableSmetkaColumns._KOD].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._NAME].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._BROIKA].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._ED_ZENA].ToString() + "@" +_TBL_PRINT.Rows[i][TableSmetkaColumns._VAT_GROUP].ToString());
+                            // A discount of "0" or empty writes the item without a discount field. Any
+                            // other value is appended after "@-", so a discount of 5 becomes
+                            // "...@VAT_GROUP@-5".
+                            if (_TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString() == "0" || _TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString() == "")
+                            {
+                                file.WriteLine(_TBL_PRINT.Rows[i][TableSmetkaColumns._KOD].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._NAME].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._BROIKA].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._ED_ZENA].ToString() + "@" +_TBL_PRINT.Rows[i][TableSmetkaColumns._VAT_GROUP].ToString());
+                            }
+                            else
+                            {
+                                  file.WriteLine(_TBL_PRINT.Rows[i][TableSmetkaColumns._KOD].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._NAME].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._BROIKA].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._ED_ZENA].ToString() + "@" +_TBL_PRINT.Rows[i][TableSmetkaColumns._VAT_GROUP].ToString()+ "@-" + _TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString());
+                            }
                         }
-                        else
-                        {
-                              file.WriteLine(_TBL_PRINT.Rows[i][TableSmetkaColumns._KOD].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._NAME].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._BROIKA].ToString() + "@" + _TBL_PRINT.Rows[i][TableSmetkaColumns._ED_ZENA].ToString() + "@" +_TBL_PRINT.Rows[i][TableSmetkaColumns._VAT_GROUP].ToString()+ "@-" + _TBL_PRINT.Rows[i][TableSmetkaColumns._OTSTAPKA].ToString());
-                        }
-                    }
 
-                    // Payment amounts are read from the first row only, and the same columns in
-                    // later rows are ignored. Only credit ($N), cheque ($C) and debit card ($D)
-                    // are written; the cash, bank transfer and barter columns never reach the
-                    // file.
-                    file.WriteLine("$N" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_4_KREDIT].ToString());
-                    file.WriteLine("$C" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_3_CHEK].ToString());
-                    file.WriteLine("$D" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_5_DEBIT_CARD].ToString());
-                    file.Close();
+                        // Payment amounts are read from the first row only, and the same columns in
+                        // later rows are ignored. Only credit ($N), cheque ($C) and debit card ($D)
+                        // are written; the cash, bank transfer and barter columns never reach the
+                        // file.
+                        file.WriteLine("$N" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_4_KREDIT].ToString());
+                        file.WriteLine("$C" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_3_CHEK].ToString());
+                        file.WriteLine("$D" + _TBL_PRINT.Rows[0][TableSmetkaColumns._SUM_TYPE_5_DEBIT_CARD].ToString());
+                        file.Close();
+                    }
                 }
                 //--------------------------------------------------
             }
@@ -250,22 +252,27 @@ namespace LorbeNia
                     _BravovioPrintDevFisk.PortSpeed = speed.ToString();
                     _BravovioPrintDevFisk.OpenFisk();
                     decimal SumaPlashtane = 0;
-                    foreach (DataRow row in _TBL_PRINT.Rows)
+                    try
                     {
-                        // In this path each row sends PAY_SUM rather than OTSTAPKA, so any
-                        // discount must already be reflected in PAY_SUM.
-                        _BravovioPrintDevFisk.PrintFR(row[TableSmetkaColumns._KOD].ToString(), row[TableSmetkaColumns._NAME].ToString(), row[TableSmetkaColumns._BROIKA].ToString(), row[TableSmetkaColumns._ED_ZENA].ToString(), row[TableSmetkaColumns._PAY_SUM].ToString(),row[TableSmetkaColumns._VAT_GROUP].ToString());
-                        // PAY_SUM is parsed with the current culture. An empty or non-numeric
-                        // value throws FormatException after some items have already been sent to
-                        // the device.
-                        SumaPlashtane += decimal.Parse(row[TableSmetkaColumns._PAY_SUM].ToString());
+                        foreach (DataRow row in _TBL_PRINT.Rows)
+                        {
+                            // In this path each row sends PAY_SUM rather than OTSTAPKA, so any
+                            // discount must already be reflected in PAY_SUM.
+                            _BravovioPrintDevFisk.PrintFR(row[TableSmetkaColumns._KOD].ToString(), row[TableSmetkaColumns._NAME].ToString(), row[TableSmetkaColumns._BROIKA].ToString(), row[TableSmetkaColumns._ED_ZENA].ToString(), row[TableSmetkaColumns._PAY_SUM].ToString(),row[TableSmetkaColumns._VAT_GROUP].ToString());
+                            // PAY_SUM is parsed with the current culture. An empty or non-numeric
+                            // value throws FormatException after some items have already been sent
+                            // to the device; the receipt and the port are still closed below.
+                            SumaPlashtane += decimal.Parse(row[TableSmetkaColumns._PAY_SUM].ToString());
+                        }
+                        // The total is formatted to two decimals, so PAY_SUM values 12.5 and 3 give
+                        // "15.50".
+                        _BravovioPrintDevFisk.PrintTotalFiskal(SumaPlashtane.ToString("0.00"), 0);
                     }
-                    // The total is formatted to two decimals, so PAY_SUM values 12.5 and 3 give
-                    // "15.50".
-                    _BravovioPrintDevFisk.PrintTotalFiskal(SumaPlashtane.ToString("0.00"), 0);
-
-                    _BravovioPrintDevFisk.CloseFisk();
-                    _BravovioPrintDevFisk.Destroy();
+                    finally
+                    {
+                        _BravovioPrintDevFisk.CloseFisk();
+                        _BravovioPrintDevFisk.Destroy();
+                    }
                     _BravovioPrintDevFisk = null;                
                 }
             }
