@@ -224,6 +224,8 @@ namespace Tests
             for (int i = 0; i < menu.Count; i++)
                 Assert.Equal(i == 1, ((ToolStripMenuItem)menu[i]).Enabled);
 
+            // A hotel that has no cash desk yet is saved with no desk.
+            Class_Hotel_Utils.executeSQL("INSERT INTO H_HOTEL (ID,NAME) VALUES (5,'Хотел')", "");
             formUserSetings none = new formUserSetings();
             none.idUser = id;
             int shown = -1;
@@ -232,12 +234,15 @@ namespace Tests
                 CheckedListBox chk = Ui.Find<CheckedListBox>(d, c => true);
                 shown = chk.CheckedItems.Count;
                 chk.SetItemChecked(1, false);
+                Get<CheckBox>(d, "chAllHotel").Checked = false;
                 Tool(d, "Запис");
             });
             main.Dispose();
             Assert.Equal(1, dialogs.Count);
             Assert.Equal(1, shown);
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_USERS_SET WHERE ID_USER=@p0", id));
+            Assert.Equal(5, Db.Count("SELECT TO_HOTEL FROM H_USERS WHERE ID=@p0", id));
+            Assert.Equal(0, Db.Count("SELECT TO_KASA FROM H_USERS WHERE ID=@p0", id));
         }
 
         [Fact]

@@ -157,9 +157,18 @@ namespace Tests
                 Assert.Equal("0000000041", Text(f, "txtFacturaNo"));
                 Assert.Equal("Клиент ЕООД", Ui.Find<ComboBox>(f, c => c.Name == "cmbFirmaPoluchatel").Text);
                 Assert.Equal(2, grid.Rows.Count);
+                // A quantity too large for the database fails the save, which keeps the edit.
+                Type(grid, 0, 3, "99999999");
+                Click(f, "Запис");
+                Assert.Equal("0000000041", Text(f, "txtFacturaNo"));
                 Type(grid, 1, 3, "3");
+                Type(grid, 0, 3, "2");
                 Assert.Equal("56.10", Text(f, "txtSuma"));
                 Click(f, "Запис");
+                // After the edit, a new invoice of the hotel firm gets its number and leaves the edited one.
+                Ui.Find<ComboBox>(f, c => c.Name == "cmbNachiFirmi").SelectedValue = 3;
+                Ui.Find<ComboBox>(f, c => c.Name == "cmbFirmaPoluchatel").Text = "Клиент ЕООД";
+                SaveOne(grid, f, false);
             }, saved =>
             {
                 if (!(saved is formFacturiSaved)) return;
@@ -167,9 +176,11 @@ namespace Tests
                 Click(saved, "Редакция");
             });
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI WHERE NOMER=41 AND TYPPLACHTANE=2"));
-            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_FACTURI_SDR"));
+            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM H_FACTURI_SDR S JOIN H_FACTURI F ON F.ID=S.IDFACTURA WHERE F.NOMER=41"));
             Assert.Equal(3, Db.Count("SELECT KOL FROM H_FACTURI_SDR WHERE ARTICUL='Закуска'"));
             Assert.Equal(42, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=0"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI WHERE NOMER=900"));
+            Assert.Equal(901, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=3"));
         }
 
         static void SaveOne(DataGridView grid, formFacturi f, bool proforma)
@@ -190,16 +201,26 @@ namespace Tests
             Assert.Equal(42, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=0"));
 
             string button = "Анулиране";
-            FromMenu(f => { Click(f, "Редакция фактура"); Click(f, "Редакция фактура"); }, d =>
+            // A culture whose time pickers show AM/PM.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
             {
-                if (Yes(d)) return;
-                Click(d, "Покажи");
-                DataGridView grid = Ui.Find<DataGridView>(d, g => true);
-                Assert.Equal(2, grid.Rows.Count);
-                grid.CurrentCell = grid[1, button == "Анулиране" ? 0 : 1];
-                Click(d, button);
-                button = "Изтриване";
-            });
+                FromMenu(f => { Click(f, "Редакция фактура"); Click(f, "Редакция фактура"); }, d =>
+                {
+                    if (Yes(d)) return;
+                    Click(d, "Покажи");
+                    DataGridView grid = Ui.Find<DataGridView>(d, g => true);
+                    Assert.Equal(2, grid.Rows.Count);
+                    grid.CurrentCell = grid[1, button == "Анулиране" ? 0 : 1];
+                    Click(d, button);
+                    button = "Изтриване";
+                });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI"));
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI_SDR"));
             Assert.Equal("да", Db.Scalar("SELECT ANULIRANA FROM HP_FACTURI('2000-01-01','2100-01-01',1)"));
@@ -248,6 +269,11 @@ namespace Tests
                 Assert.Equal("112.00", Text(f, "txtSuma"));
                 // The room line in group А carries no VAT; the water 12.00 is 10.00 net.
                 Assert.Equal("110.00", Text(f, "txtSumaBezDDS"));
+                // Deleting the water line leaves the room line at its own group's rate.
+                DataGridView grid = Ui.Find<DataGridView>(f, g => true);
+                grid.CurrentCell = grid[1, 1];
+                Ui.Find<Button>(f, b => b.Name == "btnDelRow").PerformClick();
+                Assert.Equal("50.00", grid[6, 0].FormattedValue);
             });
             Assert.True(opened);
             pay.Dispose();

@@ -149,6 +149,30 @@ namespace Tests
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM H_NASTANI"));
         }
 
+        [Fact]
+        public void RoomBoard_PagesBackOnePage_FromTheLast_AndDisposesTheTilesItReplaces()
+        {
+            Hotel();
+            for (int i = 3; i <= 80; i++)
+                Class_Hotel_Utils.executeSQLWith("INSERT INTO H_ROOM (ID,ID_HOTEL,ID_BUILDING,ID_FLOAR,NOMER,ID_ROOM_TYPE,ID_FIRM) VALUES (@p0,1,1,1,@p1,1,0)", "", i, 100 + i);
+            formHotelShema f = new formHotelShema();
+            f.Show();
+            ZalraTro.BravovioPanelRoom board = F<ZalraTro.BravovioPanelRoom>(f, "panelRoom");
+            Panel tiles = F<Panel>(board, "panelRoom");
+            Control first = tiles.Controls[0];
+            List<string> starts = new List<string>();
+            while (!starts.Contains(((ZalraTro.zalraTro)tiles.Controls[0]).RoomNo))
+            {
+                starts.Add(((ZalraTro.zalraTro)tiles.Controls[0]).RoomNo);
+                board.btnRight.PerformClick();
+            }
+            Assert.True(first.IsDisposed);
+            Assert.True(starts.Count >= 3);
+            board.btnLeft.PerformClick();
+            Assert.Equal(starts[starts.Count - 2], ((ZalraTro.zalraTro)tiles.Controls[0]).RoomNo);
+            f.Dispose();
+        }
+
         static formReservationTek Reservations()
         {
             Hotel();
@@ -185,6 +209,10 @@ namespace Tests
                 d.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), d, "formReservationPay_FormClosing");
                 Assert.Equal("160.00", ((formReservationPay)d).txtPaySum1.Text);
                 ((formReservationPay)d).txtPaySum1.Text = "50";
+                // A second payment ticked, filled in and unticked again is not paid.
+                F<CheckBox>(d, "checkBox2").Checked = true;
+                ((formReservationPay)d).txtPaySum2.Text = "30";
+                F<CheckBox>(d, "checkBox2").Checked = false;
                 Click(d, "Плащане");
             });
             DataTable paid = null;

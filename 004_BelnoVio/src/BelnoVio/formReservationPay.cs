@@ -916,14 +916,14 @@ namespace BelnoVio
 
         /// <summary>
         /// Empty or unparseable text in either field becomes 0.00, and valid input is reformatted
-        /// to two decimals, e.g. "12.5" becomes "12.50". Every action button calls this before
-        /// reading the sums.
+        /// to two decimals, e.g. "12.5" becomes "12.50". The second sum is 0.00 while its box is
+        /// unchecked. Every action button calls this before reading the sums.
         /// </summary>
         private void SetPaySums()
         {
             if (txtPaySum1.Text == "")
                 txtPaySum1.Text = "0.00";
-            if (txtPaySum2.Text == "")
+            if (txtPaySum2.Text == "" || !checkBox2.Checked)
                 txtPaySum2.Text = "0.00";
             try
             {
@@ -954,7 +954,7 @@ namespace BelnoVio
 
         /// <summary>
         /// The second payment's label, sum and type are editable only while this box is checked.
-        /// The sum stays in the field when it is unchecked.
+        /// The sum stays in the field when it is unchecked, and SetPaySums then counts it as 0.00.
         /// </summary>
         private void checkBox2_CheckedChanged(object sender, EventArgs e)
         {

@@ -185,14 +185,15 @@ namespace BelnoVio
 		private void saveHotelSettings()
 		{
 			// With all hotels chosen, TO_HOTEL and TO_KASA are stored as 0 whatever the lists
-			// show; the counter ranges are saved either way.
+			// show, and a hotel without cash desks stores TO_KASA 0; the counter ranges are saved
+			// either way.
 			if (chAllHotel.Checked)
 				Class_Hotel_Utils.executeSQL("UPDATE H_USERS SET TO_HOTEL=0,TO_KASA=0,TO_FACT_BROIACH=" +
 					 SqlNumber(comboFactBroi.SelectedValue) + ",TO_FACT_BROIACH_PRO=" + SqlNumber(comboFactBroiPro.SelectedValue)
 					  + " WHERE ID=" + SqlNumber(idUser), "Грешка при правата за хотела");
 			else
-				Class_Hotel_Utils.executeSQL("UPDATE H_USERS SET TO_HOTEL=" + SqlNumber(comboHotel.SelectedValue.ToString())
-					 + ",TO_KASA=" + SqlNumber(comboKasa.SelectedValue.ToString())
+				Class_Hotel_Utils.executeSQL("UPDATE H_USERS SET TO_HOTEL=" + SqlNumber(comboHotel.SelectedValue)
+					 + ",TO_KASA=" + SqlNumber(comboKasa.SelectedValue ?? 0)
 					 + ",TO_FACT_BROIACH=" + SqlNumber(comboFactBroi.SelectedValue)
 					 + ",TO_FACT_BROIACH_PRO=" + SqlNumber(comboFactBroiPro.SelectedValue)
 					 + " WHERE ID=" + SqlNumber(idUser), "Грешка при правата за хотела");

@@ -665,6 +665,7 @@ namespace GalbeTix
         {
             Art.Id = null;
             Art.Cod = null;
+            Art.SalesCod = null;
             Art.Name = null;
             Art.idMeasure = null;
             Art.Measure = null;

@@ -267,7 +267,12 @@ namespace TorsaVel
 					decSumaRowDDS = decimal.Parse(row["PriceDDS"].ToString()) * decimal.Parse(row["Kol"].ToString());
 					row["Suma"] = decSumaRow.ToString("N2");
 				}
-				else row["Suma"] = DBNull.Value;
+				else
+				{
+					row["Suma"] = DBNull.Value;
+					decSumaRow = 0;
+					decSumaRowDDS = 0;
+				}
 
 
 				decSuma += decSumaRowDDS;
@@ -322,7 +327,12 @@ namespace TorsaVel
 					decSumaRowDDS = decimal.Parse(row["PriceDDS"].ToString()) * decimal.Parse(row["Kol"].ToString());
 					row["Suma"] = decSumaRow.ToString("N2");
 				}
-				else row["Suma"] = DBNull.Value;
+				else
+				{
+					row["Suma"] = DBNull.Value;
+					decSumaRow = 0;
+					decSumaRowDDS = 0;
+				}
 
 
 				decSuma += decSumaRowDDS;
@@ -482,9 +492,9 @@ namespace TorsaVel
 
 		/// <summary>
 		/// Saves one call per grid line inside a single transaction. z is 1 for a new invoice and 2
-		/// for an edit, and intD is 1 only on the first line.
+		/// for an edit, and intD is 1 only on the first line. Returns false when a line failed.
 		/// </summary>
-		private void SaveFactura(int z)
+		private bool SaveFactura(int z)
 		{
 			int intD = 1;
 			DateTime dtDataEdit = DateTime.Now;
@@ -526,10 +536,10 @@ namespace TorsaVel
 
 					_strUserName, DateTime.Now.ToString(), command))
 				{
-					// On the first failed line the whole invoice is rolled back and the method
-					// returns silently. The number is not advanced and no message is shown.
+					// On the first failed line, which the save delegate reports, the whole invoice
+					// is rolled back. The number is not advanced.
 					command.Transaction.Rollback();
-					return;
+					return false;
 				}
 				// Only the first line is sent with intD = 1.
 				intD = 0;
@@ -548,6 +558,7 @@ namespace TorsaVel
 
 			}
 			MessageBox.Show("Фактурата е записана!");
+			return true;
 		}
 
 		private int GetTypFactura()
@@ -599,10 +610,9 @@ namespace TorsaVel
 				if (!bolEDIT) SaveFactura(1);
 				else if (bolEDIT)
 				{
-					SaveFactura(2);
 					// After an edit is saved, the form is cleared, which also leaves edit mode's
-					// disabled controls and detached handlers restored.
-					ClearFactura();
+					// disabled controls and detached handlers restored. A failed save keeps the edit.
+					if (SaveFactura(2)) ClearFactura();
 				}
 			}
 		}
@@ -703,11 +713,13 @@ namespace TorsaVel
 		}
 
 		/// <summary>
-		/// Resets the form for a new invoice. It re-attaches the partner handlers that
-		/// btnEditFactura removed.
+		/// Resets the form for a new invoice, out of edit mode. It re-attaches the partner handlers
+		/// that btnEditFactura removed.
 		/// </summary>
 		private void ClearFactura()
 		{
+			bolEDIT = false;
+			idEditFactura = null;
 			cmbNachiFirmi.Text = "";
 			cmbFirmaPoluchatel.Text = "";
 
@@ -780,7 +792,7 @@ namespace TorsaVel
 					strText = null;
 				}
 			}
-			else 
+			else if (gridSdrFactura.CurrentCell != null)
 			{
 				//Получава се координатите за текущата клетка
 				Rectangle rec;
@@ -805,7 +817,7 @@ namespace TorsaVel
 					// missing.
 					if (strText == "") strText = null;
 					gridSdrFactura.CurrentRow.Cells[int_Measure].Value = GalbeTix.BRAVOVIOSys.NullToDbNull(strText);
-					if (strText!=null && strText.Length > 80) strText = strText.Remove(60);
+					if (strText!=null && strText.Length > 60) strText = strText.Remove(60);
 				}
 				else if (gridSdrFactura.CurrentCell.ColumnIndex == int_PriceDDS ||
 					gridSdrFactura.CurrentCell.ColumnIndex == int_Kol)
@@ -862,9 +874,8 @@ namespace TorsaVel
 					row.Cells[0].Value = intNumberRow;
 					intNumberRow++;
 				}
-				// Recalculates with the single rate shown in txtProcent, not with each row's own
-				// group.
-				ReCalcDssProcent(txtProcent.Text);
+				// Recalculates each row with its own group's rate.
+				ReCalcDssProcentFromDanGroup();
 			}
 		}
 

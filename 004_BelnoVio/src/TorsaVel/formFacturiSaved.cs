@@ -413,8 +413,9 @@ namespace TorsaVel
 			_db.CommandText = "SELECT Id, Nomerf, DateF, DateSub, Inttypfactura,Typfactura,Tofactura,Inttypizvestie,Typizvestie,Opisanieizvestie, " + "Mestoizdavane,Inttypplachtane,Typplachtane,Osnovaniebezdds,Sustavil,Priel, " + "Procentdds,Namef,Cityf,Addressf,MolF,Eikf,Bancnamef,Bancbicf,Bancibanf,Ddsnomerf,Intisddsf,Isddsf," + "Namep,Cityp,Addressp,Molp,Eikp,Bancnamep,Bancbicp,Bancibanp,Ddsnomerp,Intisddsp,Isddsp " + "FROM " + _strSpName + " (@d,@d1,@ID_HOTEL_P)" + "GROUP BY Id, Nomerf,DateF, DateSub,Inttypfactura,Typfactura,Tofactura,Inttypizvestie,Typizvestie,Opisanieizvestie, " + "Mestoizdavane,Inttypplachtane,Typplachtane,Osnovaniebezdds,Sustavil,Priel, " + "Procentdds,Namef,Cityf,Addressf,MolF,Eikf,Bancnamef,Bancbicf,Bancibanf,Ddsnomerf,Intisddsf,Isddsf," + "Namep,Cityp,Addressp,Molp,Eikp,Bancnamep,Bancbicp,Bancibanp,Ddsnomerp,Intisddsp,Isddsp ";
 
 
-			// The picker texts are parsed back in the current culture, and the time is added to
-			// the date. For example, date 06.11.2007 plus 23:59:59 gives 06.11.2007 23:59:59.
+			// The date picker texts are parsed back in the current culture, and the time (as
+			// hh:mm:ss) is added to the date. For example, date 06.11.2007 plus 23:59:59 gives
+			// 06.11.2007 23:59:59.
 			DateTime dt = DateTime.Parse(dd);
 			TimeSpan ts = TimeSpan.Parse(tt);
 			dt += ts;
@@ -494,7 +495,7 @@ namespace TorsaVel
 
 		private void btnLoad_Click(object sender, EventArgs e)
 		{
-			FillDataFacturi(this.dtTimeOt.Text, this.dtDateOt.Text, this.dtTimeDo.Text, this.dtDateDo.Text);
+			FillDataFacturi(this.dtTimeOt.Value.TimeOfDay.ToString(), this.dtDateOt.Text, this.dtTimeDo.Value.TimeOfDay.ToString(), this.dtDateDo.Text);
 		}
 
 		private void btnEdit_Click(object sender, EventArgs e)

@@ -48,6 +48,10 @@ namespace ZalraTro
         private int _intHR = 100;
         private int _intWR = 160;
         private int _intRazst = 10;
+        /// <summary>
+        /// The number of tiles on a full page, from the last page that was cut short.
+        /// </summary>
+        private int _intPageRooms = 0;
         private prevNex _prevnext;
         private int _intNext=0;
         private int _intPrev=0;
@@ -271,6 +275,7 @@ namespace ZalraTro
                         // = 10.
                         _prevnext.previous = i;
                         _prevnext.previous -= count * 2;
+                        _intPageRooms = count;
                         // Clamp so that stepping back from an early page reaches the first row and
                         // never a negative index.
                         if (_prevnext.previous < 0) _prevnext.previous = 0;
@@ -289,14 +294,17 @@ namespace ZalraTro
                         row["AllBed"].ToString(), row["BusyBed"].ToString(), row["FreeBed"].ToString(), row["Hint"].ToString(), intXx, intYx);
                     intXx = intXx + _intRazst + _intWR;
                 }
-                // All remaining rows fitted, so next and previous are returned unchanged. Another
-                // click on next repaints from the same start index.
+                // All remaining rows fitted, so next is returned unchanged and another click on
+                // next repaints from the same start index. previous steps back one full page.
+                _prevnext.previous = Math.Max(0, intF - _intPageRooms);
                 return _prevnext;
             
             
         }
         private void DestoyAllRooms()
         {
+            for (int i = panelRoom.Controls.Count - 1; i >= 0; i--)
+                panelRoom.Controls[i].Dispose();
             panelRoom.Controls.Clear();
         }
         private void CreateRoom(int idRoom,string strRoomNo, string strTypRoom, string strZaetost, string color1,string color2, bool Clean,
