@@ -219,6 +219,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ADefinitionWithMoreCaptionsThanColumns_IsReported_AndTheNextRunWorks()
+        {
+            Form1 main = Hotel();
+            Directory.CreateDirectory(Form1.otchetDir + "H_SP_FINANS_OPERATION");
+            File.WriteAllLines(Form1.otchetDir + "H_SP_FINANS_OPERATION/Лоша", new[] {
+                "SQL=select HOTEL_NAME, SUMA from H_SP_FINANS_OPERATION(@d,@d1)", "FIELD=Хотел", "FIELD=Сума", "FIELD=Излишно" });
+            int rows = -1;
+            List<string> dialogs = Ui.Run(() => Menu(main, "toolStripMenuItem3_Click"), f =>
+            {
+                if (!(f is WelsaTix.BRAVOVIO_FormInformationEx)) return;
+                Choose(f, "Лоша");
+                Run(f, null, DateTime.Now);
+                ((ToolStripComboBox)Ui.Find<ToolStrip>(f, t => t.Name == "toolStrip").Items["cmbNameSp"]).SelectedIndex = 0;
+                rows = Run(f, null, DateTime.Now).Count;
+            });
+            Assert.Contains("Грешка", dialogs);
+            Assert.Equal(3, rows);
+            main.Dispose();
+        }
+
+        [Fact]
         public void TheFilter_NarrowsTheRows_AndTheTotalsFollow()
         {
             Form1 main = Hotel();

@@ -407,9 +407,10 @@ namespace WelsaTix
                 // header.
                 ArangDataColumn(dataView, _tableEx);
                 fb.Dispose();
-                lblCountRow.Text = "Брой записи: " + _tableEx.DefaultView.Count.ToString();
+                // The totals row, when there is one, is not counted.
+                lblCountRow.Text = "Брой записи: " + (_tableEx.DefaultView.Count - (intSumFieldNumber > -1 ? 1 : 0)).ToString();
             }
-            catch (FbException ex)
+            catch (Exception ex)
             {
                 dataView.Columns.Clear();
                 BRAVOVIO_Utils.ShowMessage(ex.Message, "Грешка", BRAVOVIO_Utils.MessageBoxButtons.OK);
@@ -730,7 +731,7 @@ namespace WelsaTix
             CarlosAg.ExcelXmlWriter.WorksheetRow row = sheet.Table.Rows.Add();
             // The title shows the picker dates even when no period is selected.
             CarlosAg.ExcelXmlWriter.WorksheetCell cell = new CarlosAg.ExcelXmlWriter.WorksheetCell(cmbNameSp.Text + " от дата " + dtDateOt.Text + " до " + dtDateDo.Text);
-            cell.MergeAcross = _tableEx.Columns.Count;
+            cell.MergeAcross = _tableEx.Columns.Count - 1;
             //--
             cell.StyleID = "DefaultCenter";
             row.Cells.Add(cell);
@@ -820,7 +821,8 @@ namespace WelsaTix
                     GetSumField(cmbNameSp.Text);
                 }
                 //--
-                lblCountRow.Text = "Брой записи: " + _tableEx.DefaultView.Count.ToString();
+                // The totals row, when there is one, is not counted.
+                lblCountRow.Text = "Брой записи: " + (_tableEx.DefaultView.Count - (intSumFieldNumber > -1 ? 1 : 0)).ToString();
             }
         }
 
