@@ -60,9 +60,9 @@ namespace BelraDor
             set
             {
                 _strFormatDateTime = value;
-                // Changing the format redraws the text from the stored date. A format DateTime
-                // cannot use throws here.
-                Text = dt.ToString(_strFormatDateTime);
+                // Changing the format redraws the text from the stored date, unless the element
+                // is a page number. A format DateTime cannot use throws here.
+                if (_typ == TypeText.bravovioDateTime) Text = dt.ToString(_strFormatDateTime);
             }
         }
         public TypeText TypText

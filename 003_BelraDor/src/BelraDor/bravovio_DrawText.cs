@@ -163,6 +163,7 @@ namespace BelraDor
             {
                 p.Graphics.FillRectangle(brush, rc);
             }
+            brush.Dispose();
             if (!_bolSeparatedText)
             {
                 this._strFormat.Alignment = this._strAligment;
@@ -196,8 +197,9 @@ namespace BelraDor
                 float hd = p.Graphics.MeasureString(this.Text, this.Font).Height;
                 int strlength = strData.Length;
                 // Width and length are both int, so the division truncates before it is stored as
-                // a float. For Width 50 and 3 characters the cell width is 16, not 16.67.
-                float chWidth = this.Width / strlength;
+                // a float. For Width 50 and 3 characters the cell width is 16, not 16.67. The cells
+                // share the printed rectangle, which auto-size fits to the data.
+                float chWidth = rc.Width / strlength;
                 for (int i = 0; i < strlength; i++)
                 {
                     
@@ -220,6 +222,7 @@ namespace BelraDor
                fc.Inflate(-3, -3);
                // The hatch uses the back color, so the focus mark is a subtle pattern inset 3
                // pixels.
+               _focusBruch.Dispose();
                _focusBruch = new HatchBrush(HatchStyle.Percent90, this.BackColor);
 
               e.Graphics.FillRectangle(_focusBruch, fc);

@@ -59,6 +59,7 @@ namespace DralaLor
             {
                 new BRAVOVIO_PrintReport(FilePathReport, bolPreview, table, prd.PrinterSettings);
             }
+            prd.Dispose();
         }
 
         /// <summary>

@@ -26,9 +26,9 @@ namespace GalleNia
             this.BorderStyle = BorderStyle.FixedSingle;
 	}
 		/// <summary>
-		/// Drag-resizes a band from its bottom edge. A move within 10 pixels of the bottom edge
-		/// shows the SizeNS cursor, and a move while the flag is set and that cursor shows makes
-		/// the mouse Y the new height.
+		/// Drag-resizes a band from its bottom edge. A move within 10 pixels of the bottom edge,
+		/// with no button held, shows the SizeNS cursor, and a move while the flag is set and that
+		/// cursor shows makes the mouse Y the new height.
 		/// </summary>
 		public static  void  mauseMuve(object o, MouseEventArgs e)
 		{
@@ -53,7 +53,7 @@ namespace GalleNia
                         (o as Panel).Refresh();
                     }
                 }
-                else  if ((e.Y >= ((o as Panel).Height - 10)) && (e.Y <= ((o as Panel).Height + 10)))
+                else  if (!_bol_muve && (e.Y >= ((o as Panel).Height - 10)) && (e.Y <= ((o as Panel).Height + 10)))
 	            {
 		            (o as Panel).Cursor = Cursors.SizeNS;
                 }

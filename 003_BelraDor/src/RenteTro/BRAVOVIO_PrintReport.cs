@@ -63,7 +63,10 @@ namespace RenteTro
              
              if (!bolPreview)
              {
-                 for (int i = 0; i < _doc.PrinterSettings.Copies; i++)
+                 // Each Print prints one copy, and the loop makes the copies asked for.
+                 int intCopies = _doc.PrinterSettings.Copies;
+                 _doc.PrinterSettings.Copies = 1;
+                 for (int i = 0; i < intCopies; i++)
                  {
                      _doc.Print();
                  }
@@ -272,6 +275,7 @@ namespace RenteTro
           // The fixed text is drawn right-aligned at the bottom of the usable area on every page.
           Font f = new System.Drawing.Font(FontFamily.GenericSansSerif.Name, 9, System.Drawing.FontStyle.Regular);
           e.Graphics.DrawString(strBRAVOVIO_Logo, f, Brushes.Black, _PAGE_WIDTH - _MARGIN_RIGHT - e.Graphics.MeasureString(strBRAVOVIO_Logo, f).Width,_MYPage);
+          f.Dispose();
             if (_PAGE_STRUCT.footer.Height == null) return;
             _R = _table.Rows[0];
             // The footer is pinned above the usable height rather than following the last band.

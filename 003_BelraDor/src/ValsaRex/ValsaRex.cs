@@ -41,9 +41,8 @@ namespace ValsaRex
             set
             {
                 _PageHeight = value;
-                // The height is converted with DpiX and the width with DpiY, so non-square DPI
-                // gives swapped scaling.
-                _page.Height = Convert.ToInt16(value * _G.DpiX / 25.4F);
+                // The height is converted with DpiY and the width with DpiX.
+                _page.Height = Convert.ToInt16(value * _G.DpiY / 25.4F);
             }
         }
 
@@ -53,7 +52,7 @@ namespace ValsaRex
             set
             {
                 _PageWidth = value;
-                _page.Width = Convert.ToInt16(value * _G.DpiY / 25.4F);
+                _page.Width = Convert.ToInt16(value * _G.DpiX / 25.4F);
             }
         }
 
