@@ -171,7 +171,7 @@ namespace LorbeNia
         }
         
         // ---------------------------------------        
-        private void button1_Click(object sender, EventArgs e)
+        private void btnPrint_Click(object sender, EventArgs e)
         {
             FiscalPrint();
         }
