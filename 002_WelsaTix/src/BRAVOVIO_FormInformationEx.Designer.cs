@@ -242,7 +242,7 @@ namespace WelsaTix
             this.btnExcel.Size = new System.Drawing.Size(126, 30);
             this.btnExcel.Text = "Експорт към Excel";
             this.btnExcel.ToolTipText = "Експорт към Excel";
-            this.btnExcel.Click += new System.EventHandler(this.btnSearch_Click);
+            this.btnExcel.Click += new System.EventHandler(this.btnExcel_Click);
             // 
             // toolStripSeparator3
             // 

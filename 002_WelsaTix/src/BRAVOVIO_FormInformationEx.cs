@@ -647,7 +647,7 @@ namespace WelsaTix
             fd.Dispose();
         }
 
-        private void btnSearch_Click(object sender, EventArgs e)
+        private void btnExcel_Click(object sender, EventArgs e)
         {
             // Export is offered only when the grid has rows; the file name defaults to the report
             // name.
