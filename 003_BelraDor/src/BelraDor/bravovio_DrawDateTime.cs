@@ -42,8 +42,7 @@ namespace BelraDor
         public bravovio_DrawDateTime(Control p):base(p) 
         {
             this.ColorText = Color.Black;
-            DateTime dtt = DateTime.Now;
-            this.Text = dtt.ToString(this._strFormatDateTime);
+            this.Text = DateTime.Now.ToString(this._strFormatDateTime);
         }
 
         public bravovio_DrawDateTime(bravovio_DrawDateTime _s):base(_s)

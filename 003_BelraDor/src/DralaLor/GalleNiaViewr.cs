@@ -197,15 +197,13 @@ namespace DralaLor
             prnc.Size=new Size(170,8);
             prnc.DropDownStyle=ComboBoxStyle.DropDownList;
             Int32 i;
-            string s;
             PrinterSettings prndef;
             prndef=new PrinterSettings();
             // The list holds every installed printer. The text is set to the default printer's
             // name, since prndef is a fresh PrinterSettings and points at the default.
             for(i=0;i<PrinterSettings.InstalledPrinters.Count;i++)
             {
-                s=PrinterSettings.InstalledPrinters[i];
-                prnc.Items.Add(s);
+                prnc.Items.Add(PrinterSettings.InstalledPrinters[i]);
                 if(prndef.IsDefaultPrinter)prnc.Text=prndef.PrinterName;
             }
             CheckBox prnr;
@@ -230,34 +228,34 @@ namespace DralaLor
             prnn.Value=1;
             // ReadOnly blocks typing, but the arrows still change the value.
             prnn.ReadOnly=true;
-            RadioButton prn1;
-            prn1=new RadioButton();
-            prn1.Parent=prnf;
-            prn1.Location=new Point(140,70);
-            prn1.Text="Вертикално";
+            RadioButton prnVertical;
+            prnVertical=new RadioButton();
+            prnVertical.Parent=prnf;
+            prnVertical.Location=new Point(140,70);
+            prnVertical.Text="Вертикално";
             // Vertical is checked by default, so Horizontal is false unless the user picks it.
-            prn1.Checked=true;
-            RadioButton prn0;
-            prn0=new RadioButton();
-            prn0.Parent=prnf;
-            prn0.Location=new Point(14,70);
-            prn0.Text="Хоризонтално";
-            Button prnb1;
-            prnb1=new Button();
-            prnb1.Parent=prnf;
-            prnb1.Text="Да";
-            prnb1.Location=new Point(45,100);
-            prnb1.Size=new Size(62,22);
-            prnb1.DialogResult=DialogResult.OK;
-            prnf.AcceptButton=prnb1;
-            Button prnb2;
-            prnb2=new Button();
-            prnb2.Parent=prnf;
-            prnb2.Text="Изход";
-            prnb2.Location=new Point(142,100);
-            prnb2.Size=prnb1.Size;
-            prnb2.DialogResult=DialogResult.Cancel;
-            prnf.CancelButton=prnb2;
+            prnVertical.Checked=true;
+            RadioButton prnHorizontal;
+            prnHorizontal=new RadioButton();
+            prnHorizontal.Parent=prnf;
+            prnHorizontal.Location=new Point(14,70);
+            prnHorizontal.Text="Хоризонтално";
+            Button prnOk;
+            prnOk=new Button();
+            prnOk.Parent=prnf;
+            prnOk.Text="Да";
+            prnOk.Location=new Point(45,100);
+            prnOk.Size=new Size(62,22);
+            prnOk.DialogResult=DialogResult.OK;
+            prnf.AcceptButton=prnOk;
+            Button prnExit;
+            prnExit=new Button();
+            prnExit.Parent=prnf;
+            prnExit.Text="Изход";
+            prnExit.Location=new Point(142,100);
+            prnExit.Size=prnOk.Size;
+            prnExit.DialogResult=DialogResult.Cancel;
+            prnf.CancelButton=prnExit;
             if (prnf.ShowDialog() == DialogResult.OK)
             {
                 ps.isPrint = true;
@@ -265,7 +263,7 @@ namespace DralaLor
                 // The copy count goes through short.Parse and is stored in an int.
                 ps.Copy=short.Parse(prnn.Value.ToString());
                 ps.Preview=prnr.Checked;
-                ps.Horizontal = prn0.Checked;
+                ps.Horizontal = prnHorizontal.Checked;
             }
             // The values are copied out before Dispose, because the controls are disposed along
             // with the form.

@@ -159,13 +159,13 @@ namespace GalleNia
             this.Height = 60;
             this.BackColor = SystemColors.Window;
             this.BorderStyle = BorderStyle.FixedSingle;
-            Paint += new PaintEventHandler(sumariHedar);
+            Paint += new PaintEventHandler(detailPaint);
             MouseMove += new MouseEventHandler(BRAVOVIO_Page.mauseMuve);
             MouseDown += new MouseEventHandler(BRAVOVIO_Page.mauseDown);
             MouseUp += new MouseEventHandler(BRAVOVIO_Page.mouseUp);
             Resize += new EventHandler(BRAVOVIO_Page._Resize);
         }
-        void sumariHedar(object o, PaintEventArgs p)
+        void detailPaint(object o, PaintEventArgs p)
         {
             // The measured string differs from the drawn one, so the right alignment is based on
             // "Detail", not on the constant.
@@ -205,7 +205,7 @@ namespace GalleNia
 
 	public class BRAVOVIO_PageDetailFinal : System.Windows.Forms.Panel
 	{
-        const string _footerDeatil = "DetailFinal";
+        const string _detailFinal = "DetailFinal";
 
         public BRAVOVIO_PageDetailFinal()
         {
@@ -223,7 +223,7 @@ namespace GalleNia
 
         void finalPaint(object o, PaintEventArgs p)
         {
-            p.Graphics.DrawString(_footerDeatil, this.Font, Brushes.Black, this.Width - p.Graphics.MeasureString(_footerDeatil, this.Font).Width, 2);
+            p.Graphics.DrawString(_detailFinal, this.Font, Brushes.Black, this.Width - p.Graphics.MeasureString(_detailFinal, this.Font).Width, 2);
             p.Graphics.DrawString(this.Height.ToString(), this.Font, Brushes.Blue, this.Width - p.Graphics.MeasureString(this.Height.ToString(), this.Font).Width - 1, this.Height - 15);
         }
 

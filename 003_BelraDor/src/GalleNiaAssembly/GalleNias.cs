@@ -126,7 +126,7 @@ namespace GalleNiaAssembly
                 galleNiaSettings.galleNiaSettings set = new galleNiaSettings.galleNiaSettings();
                 ps = set.GetPageProperty(_strFile);
                 DetailsPage dp = set.GetDetaiPage();
-                DetailsPage._Height[] heights = { dp.title, dp.hedar, dp.detail, dp.final, dp.footer };
+                DetailsPage.Band[] heights = { dp.title, dp.hedar, dp.detail, dp.final, dp.footer };
                 for (int i = 0; i < _bands.Length; i++)
                 {
                     if (heights[i].Height != null) _bands[i].Height = int.Parse(heights[i].Height.ToString());
@@ -239,7 +239,7 @@ namespace GalleNiaAssembly
             ps.PageWidth = _pageProperty.PageWidth;
             ps.margin = _pageProperty.Margin;
             DetailsPage dp = new DetailsPage();
-            DetailsPage._Height[] heights = { dp.title, dp.hedar, dp.detail, dp.final, dp.footer };
+            DetailsPage.Band[] heights = { dp.title, dp.hedar, dp.detail, dp.final, dp.footer };
             for (int i = 0; i < _bands.Length; i++)
             {
                 heights[i]._component = new ArrayList(_bands[i].Controls);

@@ -28,7 +28,7 @@ namespace RenteTro
         private int _MARGIN_BOTTOM;
         private int _X = 0;
         private int _Y = 0;
-        private float _MYPage;
+        private float _USABLE_HEIGHT;
         private int _iCurrentRow;
         private int _iNumberPage;
         /// <summary>
@@ -180,15 +180,15 @@ namespace RenteTro
             {
                 // The DPI cancels out, so this is millimetres to hundredths of an inch: 297 mm
                 // gives about 1169.
-                _PAGE_HEIGHT = (float)(((_PAGE.PageHeight * e.Graphics.DpiY / 25.4F) / (e.Graphics.DpiY * 0.01F)));
-                _PAGE_WIDTH = (float)(((_PAGE.PageWidth * e.Graphics.DpiX / 25.4F) / (e.Graphics.DpiX * 0.01F)));
+                _PAGE_HEIGHT = ((_PAGE.PageHeight * e.Graphics.DpiY / 25.4F) / (e.Graphics.DpiY * 0.01F));
+                _PAGE_WIDTH = ((_PAGE.PageWidth * e.Graphics.DpiX / 25.4F) / (e.Graphics.DpiX * 0.01F));
             }
 
             else
             {
                 // In landscape the stored height and width swap roles.
-                _PAGE_WIDTH = (float)(((_PAGE.PageHeight * e.Graphics.DpiY / 25.4F) / (e.Graphics.DpiY * 0.01F)));
-                _PAGE_HEIGHT = (float)(((_PAGE.PageWidth * e.Graphics.DpiX / 25.4F) / (e.Graphics.DpiX * 0.01F)));
+                _PAGE_WIDTH = ((_PAGE.PageHeight * e.Graphics.DpiY / 25.4F) / (e.Graphics.DpiY * 0.01F));
+                _PAGE_HEIGHT = ((_PAGE.PageWidth * e.Graphics.DpiX / 25.4F) / (e.Graphics.DpiX * 0.01F));
                
             }
              _MARGIN_TOP = Convert.ToInt32(((_PAGE.margin.Top * e.Graphics.DpiY / 25.4F) / (e.Graphics.DpiY * 0.01F)));
@@ -197,7 +197,7 @@ namespace RenteTro
                 _MARGIN_RIGHT = Convert.ToInt32(((_PAGE.margin.Right * e.Graphics.DpiX / 25.4F) / (e.Graphics.DpiX * 0.01F))); 
             // Usable height between the top and bottom margins; bands page-break against this
             // value.
-            _MYPage = _PAGE_HEIGHT - (_MARGIN_BOTTOM + _MARGIN_TOP);
+            _USABLE_HEIGHT = _PAGE_HEIGHT - (_MARGIN_BOTTOM + _MARGIN_TOP);
             _X = _MARGIN_LEFT;
             _Y = _MARGIN_TOP;
             paintTitle(e);
@@ -222,7 +222,7 @@ namespace RenteTro
            
             _Y += int.Parse(_PAGE_STRUCT.title.Height.ToString());
             // If the title leaves no room for the header, the rest moves to the next page.
-            if (_Y >= _MYPage - _HEDAR_HEIGHT)
+            if (_Y >= _USABLE_HEIGHT - _HEDAR_HEIGHT)
            {
                 _Y = _MARGIN_TOP;
                 e.HasMorePages = true;
@@ -247,16 +247,15 @@ namespace RenteTro
             if(_PAGE_STRUCT.detail.Height == null)return;
             if(bolEndDetail)return;
 
-            int i = _iCurrentRow;
             while (_iCurrentRow < _table.Rows.Count)
             {
-                _R = _table.Rows[i];
+                _R = _table.Rows[_iCurrentRow];
                 _iCurrentRow += 1;
                 paintComponent(_PAGE_STRUCT.detail, _R, e);
                 _Y += int.Parse(_PAGE_STRUCT.detail.Height.ToString());
 
                 // Breaks early enough to leave room for one more detail row plus the footer.
-                if (_Y >= ((_MYPage) - (_DETAIL_HEIGHT + _FOOTR_HEIGHT)))
+                if (_Y >= ((_USABLE_HEIGHT) - (_DETAIL_HEIGHT + _FOOTR_HEIGHT)))
                 {
                     _Y = _MARGIN_TOP;
                     e.HasMorePages = true;
@@ -264,7 +263,6 @@ namespace RenteTro
                     _iNumberPage += 1;
                     return;
                 }
-                i++;
             }
             // All rows printed; the summary band may now print.
             bolEndDetail = true;
@@ -274,12 +272,12 @@ namespace RenteTro
         {
           // The fixed text is drawn right-aligned at the bottom of the usable area on every page.
           Font f = new System.Drawing.Font(FontFamily.GenericSansSerif.Name, 9, System.Drawing.FontStyle.Regular);
-          e.Graphics.DrawString(strBRAVOVIO_Logo, f, Brushes.Black, _PAGE_WIDTH - _MARGIN_RIGHT - e.Graphics.MeasureString(strBRAVOVIO_Logo, f).Width,_MYPage);
+          e.Graphics.DrawString(strBRAVOVIO_Logo, f, Brushes.Black, _PAGE_WIDTH - _MARGIN_RIGHT - e.Graphics.MeasureString(strBRAVOVIO_Logo, f).Width,_USABLE_HEIGHT);
           f.Dispose();
             if (_PAGE_STRUCT.footer.Height == null) return;
             _R = _table.Rows[0];
             // The footer is pinned above the usable height rather than following the last band.
-            _Y = Convert.ToInt16(_MYPage - _FOOTR_HEIGHT);
+            _Y = Convert.ToInt16(_USABLE_HEIGHT - _FOOTR_HEIGHT);
             paintComponent(_PAGE_STRUCT.footer, _R, e);
         }
         /// <summary>
@@ -290,7 +288,7 @@ namespace RenteTro
         {
             if (_PAGE_STRUCT.final.Height == null) return;
             if (!bolEndDetail) return;
-            if (_Y>= _MYPage - (_FINALDETAIL_HEIGHT + _FOOTR_HEIGHT))
+            if (_Y>= _USABLE_HEIGHT - (_FINALDETAIL_HEIGHT + _FOOTR_HEIGHT))
             {
                 _Y = _MARGIN_TOP;
                 e.HasMorePages = true;
@@ -306,7 +304,7 @@ namespace RenteTro
         /// <summary>
         /// Components are painted in reverse list order, all offset by the current _X and _Y.
         /// </summary>
-        private void paintComponent(DetailsPage._Height detal,DataRow r, PrintPageEventArgs e)
+        private void paintComponent(DetailsPage.Band detal,DataRow r, PrintPageEventArgs e)
         {
             if (detal.Height == null) return;
             for (int i = detal._component.Count - 1; i >= 0; i--)

@@ -7,16 +7,16 @@ namespace ValsaRex
     /// </summary>
     public class DetailsPage
     {
-        public _Height title = new _Height();
-        public _Height hedar = new _Height();
-        public _Height detail = new _Height();
-        public _Height footer = new _Height();
-        public _Height final = new _Height();
+        public Band title = new Band();
+        public Band hedar = new Band();
+        public Band detail = new Band();
+        public Band footer = new Band();
+        public Band final = new Band();
          
          /// <summary>
          /// A band whose Height stays null is skipped entirely when printing.
          /// </summary>
-         public class _Height
+         public class Band
         {
             public object Height;
             public ArrayList _component;

@@ -25,7 +25,7 @@ namespace galleNiaSettings
         /// </summary>
         static readonly string[] _bands = { "GalleNia.BRAVOVIO_PageTitle", "GalleNia.BRAVOVIO_PageHedar", "GalleNia.BRAVOVIO_PageDetail", "GalleNia.BRAVOVIO_PageDetailFinal", "GalleNia.BRAVOVIO_PageFooter" };
 
-        static DetailsPage._Height Band(DetailsPage p, int i)
+        static DetailsPage.Band Band(DetailsPage p, int i)
         {
             switch (i)
             {
@@ -91,7 +91,7 @@ namespace galleNiaSettings
             DetailsPage p = new DetailsPage();
             for (int i = 0; i < _bands.Length; i++)
             {
-                DetailsPage._Height band = Band(p, i);
+                DetailsPage.Band band = Band(p, i);
                 band._component = new ArrayList();
                 XmlNode b = _root[_bands[i]];
                 if (b == null) continue;
@@ -146,7 +146,7 @@ namespace galleNiaSettings
             Add(m, "Bottom", page.margin.Bottom.ToString());
             for (int i = 0; i < _bands.Length; i++)
             {
-                DetailsPage._Height band = Band(bands, i);
+                DetailsPage.Band band = Band(bands, i);
                 if (band.Height == null) continue;
                 XmlElement b = Add(root, _bands[i], null);
                 Add(b, "Height", band.Height.ToString());
