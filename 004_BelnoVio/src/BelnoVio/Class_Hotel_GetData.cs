@@ -163,8 +163,7 @@ namespace BelnoVio
                     return true;
                 else
                 {
-                    bool result = Class_Hotel_Utils.executeSQL("INSERT INTO " + nomTable + " (ID,NAME) VALUES (NEXT VALUE FOR H_GEN_" + nomTable + ",'" + sqlValue + "')", "Грешка при въвеждането на новата номенклатура");
-                    return result;
+                    return Class_Hotel_Utils.executeSQL("INSERT INTO " + nomTable + " (ID,NAME) VALUES (NEXT VALUE FOR H_GEN_" + nomTable + ",'" + sqlValue + "')", "Грешка при въвеждането на новата номенклатура");
                 }
             }
             else return true;

@@ -153,7 +153,7 @@ namespace BelnoVio
                 if (dt.Rows.Count > 0)
                 {
                     string ID_ROOM_TYPE = dt.Rows[0]["ID_ROOM_TYPE"].ToString();
-                    string ID_ZENI_ROOM_DET = "0";
+                    string ID_ZENI_ROOM_START = "0";
                     DataTable dt2, dt_r, dt_b;
                     // Only the check-in date picks the price list: a seasonal list whose
                     // DATE_OT..DATE_TO range contains date_ot wins, and date_to is never read, so
@@ -164,23 +164,23 @@ namespace BelnoVio
                     // choice.
                     if (dt2.Rows.Count > 0)
                     {
-                        ID_ZENI_ROOM_DET = dt2.Rows[0]["ID"].ToString();
+                        ID_ZENI_ROOM_START = dt2.Rows[0]["ID"].ToString();
                     }
                     else
                     {
                         DataTable dt3;
                         // Fallback when no seasonal list covers the date: the hotel/building
-                        // default list (IS_DEFAULT=1). If neither exists, ID_ZENI_ROOM_DET stays
+                        // default list (IS_DEFAULT=1). If neither exists, ID_ZENI_ROOM_START stays
                         // "0" and the detail and boarding queries below filter on start id 0.
                         dt3 = Class_Hotel_GetData.get_TABLE_Zeni_Room_Start("WHERE IS_DEFAULT =1 AND ID_HOTEL=" + SqlId(_ID_HOTEL) +" AND ID_BUILDING="+SqlId(_ID_BUILDING));
                         if (dt3.Rows.Count > 0)
-                            ID_ZENI_ROOM_DET = dt3.Rows[0]["ID"].ToString();
+                            ID_ZENI_ROOM_START = dt3.Rows[0]["ID"].ToString();
                         dt3.Dispose();
                     }
                     dt2.Dispose();
-                    // ID_ZENI_ROOM_DET and ID_ROOM_TYPE come from database rows rather than caller
+                    // ID_ZENI_ROOM_START and ID_ROOM_TYPE come from database rows rather than caller
                     // input, so they are concatenated without SqlId.
-                    dt_r = Class_Hotel_GetData.get_TABLE_Zeni_Room_Detail("WHERE ID_ZENI_ROOM_START=" + ID_ZENI_ROOM_DET + " AND ID_TYPE_ROOM=" + ID_ROOM_TYPE);
+                    dt_r = Class_Hotel_GetData.get_TABLE_Zeni_Room_Detail("WHERE ID_ZENI_ROOM_START=" + ID_ZENI_ROOM_START + " AND ID_TYPE_ROOM=" + ID_ROOM_TYPE);
                     // When no rate row exists for this list and room type, all room prices stay 0
                     // rather than failing.
                     if (dt_r.Rows.Count > 0)
@@ -200,7 +200,7 @@ namespace BelnoVio
                         T_ZENA_HOUR = Convert.ToDecimal(dt_r.Rows[0]["T_ZENA_HOUR"].ToString());
                     }
                     dt_r.Dispose();
-                    dt_b = Class_Hotel_GetData.get_TABLE_Zeni_Room_Bording("WHERE ID_ZENI_ROOM_START=" + ID_ZENI_ROOM_DET);
+                    dt_b = Class_Hotel_GetData.get_TABLE_Zeni_Room_Bording("WHERE ID_ZENI_ROOM_START=" + ID_ZENI_ROOM_START);
                     // Meal prices are per price list, not per room type; with no boarding row they
                     // stay 0.
                     if (dt_b.Rows.Count > 0)

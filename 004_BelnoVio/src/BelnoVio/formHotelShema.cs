@@ -80,7 +80,7 @@ namespace BelnoVio
         public void ShowRooms()
         {
             panelRoom.DataTableRoom = RoomsTable();
-            panelRoom.SizeChanged1(null, EventArgs.Empty);
+            panelRoom.BravovioPanelRoom_Resize(null, EventArgs.Empty);
         }
 
         private string Room()

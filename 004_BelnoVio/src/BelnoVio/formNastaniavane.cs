@@ -353,37 +353,37 @@ namespace BelnoVio
                 {
                     DataRow g = guests.Rows[i];
                     Class_Hotel_Get_Info.GetClientInfo c = new Class_Hotel_Get_Info.GetClientInfo(g["ID"].ToString());
-                    bool tt = IsForeign(c);
+                    bool foreign = IsForeign(c);
                     decimal day;
                     if (checkChas.Checked)
                     {
-                        day = i == 0 ? (tt ? z.T_ZENA_HOUR : z.M_ZENA_HOUR) : 0;
+                        day = i == 0 ? (foreign ? z.T_ZENA_HOUR : z.M_ZENA_HOUR) : 0;
                         g["VID"] = "час";
                     }
                     else if (beds > 0 && i >= beds)
                     {
-                        day = tt ? z.T_ZENA_DOP_LEG : z.M_ZENA_DOP_LEG;
+                        day = foreign ? z.T_ZENA_DOP_LEG : z.M_ZENA_DOP_LEG;
                         g["VID"] = "доп. легло";
                     }
                     else if (c.YEARS < CHILD_YEARS)
                     {
-                        day = tt ? z.T_ZENA_SMALL : z.M_ZENA_SMALL;
+                        day = foreign ? z.T_ZENA_SMALL : z.M_ZENA_SMALL;
                         g["VID"] = "дете";
                     }
                     else
                     {
-                        day = tt ? z.T_ZENA_BIG : z.M_ZENA_BIG;
+                        day = foreign ? z.T_ZENA_BIG : z.M_ZENA_BIG;
                         g["VID"] = "възрастен";
                     }
-                    if (tt) g["VID"] += " (чужденец)";
+                    if (foreign) g["VID"] += " (чужденец)";
                     decimal all = day * (checkChas.Checked ? numChas.Value : days);
                     g["ZENA_DAY"] = day;
                     g["ZENA_ALL"] = all;
                     g["OTSTAPKA"] = pct;
                     g["ZENA_PAY"] = Math.Round(all * (100 - pct) / 100, 2);
-                    g["BORD_ZAKUSKA"] = checkZakuska.Checked ? (tt ? z.T_ZAKUSKA : z.M_ZAKUSKA) * days : 0;
-                    g["BORD_OBED"] = checkObed.Checked ? (tt ? z.T_OBED : z.M_OBED) * days : 0;
-                    g["BORD_VECHERA"] = checkVechera.Checked ? (tt ? z.T_VECHERA : z.M_VECHERA) * days : 0;
+                    g["BORD_ZAKUSKA"] = checkZakuska.Checked ? (foreign ? z.T_ZAKUSKA : z.M_ZAKUSKA) * days : 0;
+                    g["BORD_OBED"] = checkObed.Checked ? (foreign ? z.T_OBED : z.M_OBED) * days : 0;
+                    g["BORD_VECHERA"] = checkVechera.Checked ? (foreign ? z.T_VECHERA : z.M_VECHERA) * days : 0;
                     sumAll += all;
                     sumPay += (decimal)g["ZENA_PAY"];
                     sumBord += (decimal)g["BORD_ZAKUSKA"] + (decimal)g["BORD_OBED"] + (decimal)g["BORD_VECHERA"];

@@ -86,20 +86,20 @@ namespace BelnoVio
 
 			// The first checked entry hands H_SAVE_USER_SETT 1, which clears the old rights;
 			// with none checked the old rights are cleared here.
-			int Int = 1;
+			int clearOld = 1;
 			for (int i = 0; i < chkList.Items.Count; i++)
 			{
 				if (chkList.GetItemChecked(i))
 				{
-					if (SaveF(Int, idUser, Form1._itemsMenu[1][i], command) == false)
+					if (SaveMenuRight(clearOld, idUser, Form1._itemsMenu[1][i], command) == false)
 					{
 						command.Transaction.Rollback();
 						return;
 					}
-					Int = 0;
+					clearOld = 0;
 				}
 			}
-			if (Int == 1)
+			if (clearOld == 1)
 			{
 				command.CommandType = CommandType.Text;
 				command.CommandText = "DELETE FROM H_USERS_SET WHERE ID_USER=@IdUser";
@@ -110,7 +110,7 @@ namespace BelnoVio
 			command.Transaction.Commit();
 		}
 
-		public bool SaveF(object intD, object idUser, object Func, FbCommand command)
+		public bool SaveMenuRight(object intD, object idUser, object menuItem, FbCommand command)
 		{
 			try
 			{
@@ -119,7 +119,7 @@ namespace BelnoVio
 
 				command.Parameters.Clear();
 				command.Parameters.Add("@IdUser", FbDbType.BigInt).Value = idUser;
-				command.Parameters.Add("@F", FbDbType.VarChar).Value = Func;
+				command.Parameters.Add("@F", FbDbType.VarChar).Value = menuItem;
 				command.Parameters.Add("@intD", FbDbType.Integer).Value = intD;
 
 				command.ExecuteNonQuery();

@@ -171,12 +171,12 @@ namespace ZalraTro
             labelColorPay.Font = new Font("Arial", 9, FontStyle.Bold);
             labelColorPay.ForeColor = Color.Gainsboro;
             #endregion
-            this.Resize += new EventHandler(SizeChanged1);
+            this.Resize += new EventHandler(BravovioPanelRoom_Resize);
            
         }
 
         #region sizeChanged
-        public void SizeChanged1(Object o,EventArgs e)
+        public void BravovioPanelRoom_Resize(Object o,EventArgs e)
         {
             // A resize changes how many tiles fit, so paging restarts at the first row. previous
             // is reset after painting because PaintRoom may have overwritten it.

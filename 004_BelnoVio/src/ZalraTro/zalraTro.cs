@@ -26,7 +26,7 @@ namespace ZalraTro
         private string _strTypRoom = "";
 
         public _dPoint p = new _dPoint();
-        bool _BolFocused = false;
+        bool _BolSelected = false;
 
         private string _strAllBed = "", _strBusyBed = "", _strFreeBed = "";
         private string _hint = "";
@@ -98,9 +98,9 @@ namespace ZalraTro
 
             // Height / 2 is integer division. For Height 81, the caption sits at y = 25 and the
             // counts at y = 40.
-            e.Graphics.DrawString("Общо/Заети/Свободни", new Font("Arial", 8, FontStyle.Regular), Brushes.Black, 10, (float)(this.Height / 2 - 15));
+            e.Graphics.DrawString("Общо/Заети/Свободни", new Font("Arial", 8, FontStyle.Regular), Brushes.Black, 10, this.Height / 2 - 15);
             e.Graphics.DrawString("   " + AllBed + "      " + BusyBed + "      " + FreeBed,
-                new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 10, (float)(this.Height / 2));
+                new Font("Arial", 10, FontStyle.Bold), Brushes.Black, 10, this.Height / 2);
 
             Pen p;
             // This is the left badge: x = 3, width Width/2 - 3. For Width 60 that is 27 px.
@@ -212,11 +212,11 @@ namespace ZalraTro
         {
             get
             {
-                return this._BolFocused;
+                return this._BolSelected;
             }
             set
             {
-                this._BolFocused = value;
+                this._BolSelected = value;
             }
         }
         public bool CleanRoom
