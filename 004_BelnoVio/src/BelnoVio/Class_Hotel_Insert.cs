@@ -17,9 +17,9 @@ namespace BelnoVio
 
         /// <summary>
         /// One invoice line, in the transaction of command. The first line (intD 1) also writes the
-        /// header: a new invoice (z 1) or the edited one (z 2), whose old lines it removes.
+        /// header: a new invoice (action 1) or the edited one (action 2), whose old lines it removes.
         /// </summary>
-        public static bool SaveFacturi(int z, object intD,
+        public static bool SaveFacturi(int action, object intD,
             object ID_OBECT, object idEditFactura,
             string intNomerF, object intTypFactura,
             object strToFacturaNo, object intTypIzvestie,
@@ -53,7 +53,7 @@ namespace BelnoVio
                         strNameP, strCityP, strAdresP, strMolP, strEikP, strBancaNameP, strBancaBicP, strBancaIbanP, strDdsNomerP, Num(intIsDdsP),
                         strUserName, Day(DateEdit), Day(dtDataSaved), null };
                     string sql;
-                    if (z == 1)
+                    if (action == 1)
                     {
                         command.CommandText = "SELECT GEN_ID(H_GEN_H_FACTURI,1) FROM RDB$DATABASE";
                         command.Parameters.Clear();
@@ -104,21 +104,21 @@ namespace BelnoVio
         }
 
         /// <summary>
-        /// Deletes the invoice with its lines (z 3) or marks it annulled (z 4).
+        /// Deletes the invoice with its lines (action 3) or marks it annulled (action 4).
         /// </summary>
-        public static bool DeleteOrAnuliraneFacturi(int z, object idEditFactura, object dtDateEdit, FbConnection dbCon)
+        public static bool DeleteOrAnuliraneFacturi(int action, object idEditFactura, object dtDateEdit, FbConnection dbCon)
         {
             FbCommand command = new FbCommand();
             command.Connection = dbCon;
             command.Transaction = dbCon.BeginTransaction();
             try
             {
-                if (z == 3)
+                if (action == 3)
                 {
                     Exec(command, "DELETE FROM H_FACTURI_SDR WHERE IDFACTURA=@p0", idEditFactura);
                     Exec(command, "DELETE FROM H_FACTURI WHERE ID=@p0", idEditFactura);
                 }
-                else if (z == 4)
+                else if (action == 4)
                     Exec(command, "UPDATE H_FACTURI SET ANULIRANA=1, DATEEDIT=@p1 WHERE ID=@p0", idEditFactura, Day(dtDateEdit));
                 command.Transaction.Commit();
                 return true;

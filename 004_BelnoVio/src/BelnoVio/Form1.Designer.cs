@@ -180,7 +180,7 @@ namespace BelnoVio
             this.lblHotelBuilding.TabIndex = 5;
             this.lblHotelBuilding.Text = "Изберете Хотел";
             this.lblHotelBuilding.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.lblHotelBuilding.Click += new System.EventHandler(this.label3_Click);
+            this.lblHotelBuilding.Click += new System.EventHandler(this.lblHotelBuilding_Click);
             // 
             // lblUser
             // 
@@ -430,7 +430,7 @@ namespace BelnoVio
             this.резервацияToolStripMenuItem.Name = "резервацияToolStripMenuItem";
             this.резервацияToolStripMenuItem.Size = new System.Drawing.Size(201, 30);
             this.резервацияToolStripMenuItem.Text = "Резервация";
-            this.резервацияToolStripMenuItem.Click += new System.EventHandler(this.клиентиToolStripMenuItem_Click);
+            this.резервацияToolStripMenuItem.Click += new System.EventHandler(this.резервацияToolStripMenuItem_Click);
             // 
             // наличниРезервацииToolStripMenuItem
             // 
@@ -547,7 +547,7 @@ namespace BelnoVio
             this.схемаХотелToolStripMenuItem.Name = "схемаХотелToolStripMenuItem";
             this.схемаХотелToolStripMenuItem.Size = new System.Drawing.Size(213, 30);
             this.схемаХотелToolStripMenuItem.Text = "Схема хотел";
-            this.схемаХотелToolStripMenuItem.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.схемаХотелToolStripMenuItem.Click += new System.EventHandler(this.схемаХотелToolStripMenuItem_Click);
             // 
             // toolStripSeparator15
             // 
@@ -628,7 +628,7 @@ namespace BelnoVio
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(213, 30);
             this.toolStripMenuItem5.Text = "Избор на хотел";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.label3_Click);
+            this.toolStripMenuItem5.Click += new System.EventHandler(this.lblHotelBuilding_Click);
             // 
             // toolStripMenuItem6
             // 
@@ -827,7 +827,7 @@ namespace BelnoVio
             this.toolStripMenuItem9.Name = "toolStripMenuItem9";
             this.toolStripMenuItem9.Size = new System.Drawing.Size(240, 30);
             this.toolStripMenuItem9.Text = "Текущи - настанени клиенти";
-            this.toolStripMenuItem9.Click += new System.EventHandler(this.плащанияToolStripMenuItem_Click);
+            this.toolStripMenuItem9.Click += new System.EventHandler(this.текущиНастанениКлиентиToolStripMenuItem_Click);
             // 
             // toolStripMenuItem10
             // 
@@ -837,7 +837,7 @@ namespace BelnoVio
             this.toolStripMenuItem10.Name = "toolStripMenuItem10";
             this.toolStripMenuItem10.Size = new System.Drawing.Size(240, 30);
             this.toolStripMenuItem10.Text = "Текущи - извършени услуги";
-            this.toolStripMenuItem10.Click += new System.EventHandler(this.нулираниРезервацииToolStripMenuItem_Click);
+            this.toolStripMenuItem10.Click += new System.EventHandler(this.текущиИзвършениУслугиToolStripMenuItem_Click);
             // 
             // toolStripSeparator9
             // 

@@ -266,8 +266,8 @@ namespace BelnoVio
         {
             SeekAndDestroy_ChildForm();
             formStart fs = new formStart();
-            fs._delegateShowShema = new formStart.showShema(toolStripButton2_Click);
-            fs._delegateshowReservation = new formStart.showReservation(клиентиToolStripMenuItem_Click);
+            fs._delegateShowShema = new formStart.showShema(схемаХотелToolStripMenuItem_Click);
+            fs._delegateshowReservation = new formStart.showReservation(резервацияToolStripMenuItem_Click);
             fs._delegateshowNastani = new formStart.showNastani(настаняванеToolStripMenuItem_Click);
             fs.MdiParent = this;
             fs.Show();
@@ -436,7 +436,7 @@ namespace BelnoVio
         #endregion
         #endregion
         #region MENU PUSH
-        private void label3_Click(object sender, EventArgs e)
+        private void lblHotelBuilding_Click(object sender, EventArgs e)
         {
             ChoiceHotel();
         }
@@ -494,7 +494,7 @@ namespace BelnoVio
             showStart(sender);
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void схемаХотелToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!checkHotelBuild()) return;
             SeekAndDestroy_ChildForm();
@@ -561,7 +561,7 @@ namespace BelnoVio
             AutoSizeMidiForm();
         }
 
-        private void клиентиToolStripMenuItem_Click(object sender, EventArgs e)
+        private void резервацияToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!checkHotelBuild()) return;
             SeekAndDestroy_ChildForm();
@@ -622,7 +622,7 @@ namespace BelnoVio
             f._strUserName = _USER_NAME;
             f._strReportFile = Application.StartupPath + @"\GalleNia\Factura\Faktura.bravovioR";
             f._strReportPath = Application.StartupPath + @"\GalleNia\Factura\";
-            f._delegatSetTable = new TorsaVel.formFacturi.SetTable(Class_Hotel_Utils.fillDataTable);
+            f._delegatGetTable = new TorsaVel.formFacturi.GetTable(Class_Hotel_Utils.fillDataTable);
             f._delegateDeleteOrAnuliraneFacturi = new TorsaVel.formFacturi.DeleteOrAnuliraneFacturi(Class_Hotel_Insert.DeleteOrAnuliraneFacturi);
                                     
             f.DataFactura = GalbeTix.BRAVOVIOSys.CreatePrintTableFACTURA(false);
@@ -669,10 +669,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_FinansOperation();
             string sPath = otchetDir + "H_SP_FINANS_OPERATION";
             string stored_pro = "H_SP_FINANS_OPERATION(@d,@d1)";
-            Spravka11(sPath, stored_pro);
+            SpravkaFinansOperation(sPath, stored_pro);
         }
 
-        private void Spravka11(string gPath, string stored_pro)
+        private void SpravkaFinansOperation(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -708,10 +708,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_NastaniPays();
             string sPath = otchetDir + "H_SP_NASTANI_PAYS";
             string stored_pro = "H_SP_NASTANI_PAYS(@d,@d1)";
-            Spravka10(sPath, stored_pro);
+            SpravkaNastaniPays(sPath, stored_pro);
         }
 
-        private void Spravka10(string gPath, string stored_pro)
+        private void SpravkaNastaniPays(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -755,10 +755,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_ReservationNull();
             string sPath = otchetDir + "H_SP_RESERVATION_NULL";
             string stored_pro = "H_SP_RESERVATION_NULL(@d,@d1)";
-            Spravka8(sPath, stored_pro);
+            SpravkaReservationNull(sPath, stored_pro);
         }
 
-        private void Spravka8(string gPath, string stored_pro)
+        private void SpravkaReservationNull(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -798,10 +798,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Reservation();
             string sPath = otchetDir + "H_SP_RESERVATION";
             string stored_pro = "H_SP_RESERVATION(@d,@d1)";
-            Spravka7(sPath, stored_pro);
+            SpravkaReservation(sPath, stored_pro);
         }
 
-        private void Spravka7(string gPath, string stored_pro)
+        private void SpravkaReservation(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -842,10 +842,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Tek_Rooms();
             string sPath = otchetDir + "H_SP_TEK_ROOMS";
             string stored_pro = "H_SP_TEK_ROOMS(@d,@d1)";
-            Spravka1(sPath, stored_pro);
+            SpravkaTekRooms(sPath, stored_pro);
         }
 
-        private void Spravka1(string gPath, string stored_pro)
+        private void SpravkaTekRooms(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -892,10 +892,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Rooms();
             string sPath = otchetDir + "H_SP_OLD_ROOMS";
             string stored_pro = "H_SP_OLD_ROOMS(@d,@d1)";
-            Spravka2(sPath, stored_pro);
+            SpravkaOldRooms(sPath, stored_pro);
         }
 
-        private void Spravka2(string gPath, string stored_pro)
+        private void SpravkaOldRooms(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -937,15 +937,15 @@ namespace BelnoVio
             f.Execute();
         }
 
-        private void плащанияToolStripMenuItem_Click(object sender, EventArgs e)
+        private void текущиНастанениКлиентиToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Class_Hotel_Stored_Pro.sp_Tek_Clients();
             string sPath = otchetDir + "H_SP_TEK_CLIENTS";
             string stored_pro = "H_SP_TEK_CLIENTS(@d,@d1)";
-            Spravka3(sPath, stored_pro);
+            SpravkaTekClients(sPath, stored_pro);
         }
 
-        private void Spravka3(string gPath, string stored_pro)
+        private void SpravkaTekClients(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -991,10 +991,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Clients();
             string sPath = otchetDir + "H_SP_OLD_CLIENTS";
             string stored_pro = "H_SP_OLD_CLIENTS(@d,@d1)";
-            Spravka4(sPath, stored_pro);
+            SpravkaOldClients(sPath, stored_pro);
         }
 
-        private void Spravka4(string gPath, string stored_pro)
+        private void SpravkaOldClients(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -1034,15 +1034,15 @@ namespace BelnoVio
             f.Execute();
         }
 
-        private void нулираниРезервацииToolStripMenuItem_Click(object sender, EventArgs e)
+        private void текущиИзвършениУслугиToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Class_Hotel_Stored_Pro.sp_Tek_Uslugi();
             string sPath = otchetDir + "H_SP_TEK_USLUGI";
             string stored_pro = "H_SP_TEK_USLUGI(@d,@d1)";
-            Spravka5(sPath, stored_pro);
+            SpravkaTekUslugi(sPath, stored_pro);
         }
 
-        private void Spravka5(string gPath, string stored_pro)
+        private void SpravkaTekUslugi(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -1085,10 +1085,10 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Uslugi();
             string sPath = otchetDir + "H_SP_OLD_USLUGI";
             string stored_pro = "H_SP_OLD_USLUGI(@d,@d1)";
-            Spravka6(sPath, stored_pro);
+            SpravkaOldUslugi(sPath, stored_pro);
         }
 
-        private void Spravka6(string gPath, string stored_pro)
+        private void SpravkaOldUslugi(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -1218,13 +1218,13 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Facturi();
             string sPath = otchetDir + "H_SP_FACTURI";
             string stored_pro = "H_SP_FACTURI(@d,@d1)";
-            Spravka9(sPath, stored_pro);
+            SpravkaFacturi(sPath, stored_pro);
         }
         /// <summary>
         /// Unlike the other report builders, this one sets no margin, decimal format or auto-size.
         /// The date columns are typed as string.
         /// </summary>
-        private void Spravka9(string gPath, string stored_pro)
+        private void SpravkaFacturi(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -1308,7 +1308,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_FinansOperation_Hotel();
             string sPath = otchetDir + "H_SP_FINANS_OPERATION_HOTEL";
             string stored_pro = "H_SP_FINANS_OPERATION_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka11(sPath, stored_pro);
+            SpravkaFinansOperation(sPath, stored_pro);
         }
 
         private void toolStripMenuItem19_Click(object sender, EventArgs e)
@@ -1317,7 +1317,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Tek_Rooms_Hotel();
             string sPath = otchetDir + "H_SP_TEK_ROOMS_HOTEL";
             string stored_pro = "H_SP_TEK_ROOMS_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka1(sPath, stored_pro);
+            SpravkaTekRooms(sPath, stored_pro);
         }
 
         private void toolStripMenuItem20_Click(object sender, EventArgs e)
@@ -1326,7 +1326,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Tek_Clients_Hotel();
             string sPath = otchetDir + "H_SP_TEK_CLIENTS_HOTEL";
             string stored_pro = "H_SP_TEK_CLIENTS_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka3(sPath, stored_pro);
+            SpravkaTekClients(sPath, stored_pro);
         }
 
         private void toolStripMenuItem21_Click(object sender, EventArgs e)
@@ -1335,7 +1335,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Tek_Uslugi_Hotel();
             string sPath = otchetDir + "H_SP_TEK_USLUGI_HOTEL";
             string stored_pro = "H_SP_TEK_USLUGI_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka5(sPath, stored_pro);
+            SpravkaTekUslugi(sPath, stored_pro);
         }
 
         private void toolStripMenuItem22_Click(object sender, EventArgs e)
@@ -1344,7 +1344,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Rooms_Hotel();
             string sPath = otchetDir + "H_SP_OLD_ROOMS_HOTEL";
             string stored_pro = "H_SP_OLD_ROOMS_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka2(sPath, stored_pro);
+            SpravkaOldRooms(sPath, stored_pro);
         }
 
         private void toolStripMenuItem23_Click(object sender, EventArgs e)
@@ -1353,7 +1353,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Clients_Hotel();
             string sPath = otchetDir + "H_SP_OLD_CLIENTS_HOTEL";
             string stored_pro = "H_SP_OLD_CLIENTS_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka4(sPath, stored_pro);
+            SpravkaOldClients(sPath, stored_pro);
         }
 
         private void toolStripMenuItem24_Click(object sender, EventArgs e)
@@ -1362,7 +1362,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Old_Uslugi_Hotel();
             string sPath = otchetDir + "H_SP_OLD_USLUGI_HOTEL";
             string stored_pro = "H_SP_OLD_USLUGI_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka6(sPath, stored_pro);
+            SpravkaOldUslugi(sPath, stored_pro);
         }
 
         private void toolStripMenuItem25_Click(object sender, EventArgs e)
@@ -1371,7 +1371,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Reservation_Hotel();
             string sPath = otchetDir + "H_SP_RESERVATION_HOTEL";
             string stored_pro = "H_SP_RESERVATION_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka7(sPath, stored_pro);
+            SpravkaReservation(sPath, stored_pro);
         }
 
         private void toolStripMenuItem26_Click(object sender, EventArgs e)
@@ -1380,7 +1380,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_ReservationNull_Hotel();
             string sPath = otchetDir + "H_SP_RESERVATION_NULL_HOTEL";
             string stored_pro = "H_SP_RESERVATION_NULL_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka8(sPath, stored_pro);
+            SpravkaReservationNull(sPath, stored_pro);
         }
 
         private void toolStripMenuItem28_Click(object sender, EventArgs e)
@@ -1389,7 +1389,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_NastaniPays_Hotel();
             string sPath = otchetDir + "H_SP_NASTANI_PAYS_HOTEL";
             string stored_pro = "H_SP_NASTANI_PAYS_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka10(sPath, stored_pro);
+            SpravkaNastaniPays(sPath, stored_pro);
         }
         #endregion
    
@@ -1495,7 +1495,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Facturi_Hotel();
             string sPath = otchetDir + "H_SP_FACTURI_HOTEL";
             string stored_pro = "H_SP_FACTURI_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka9(sPath, stored_pro);
+            SpravkaFacturi(sPath, stored_pro);
         }
 
         private void типовеДокументиToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1597,9 +1597,9 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Free_Uslugi();
             string sPath = otchetDir + "H_SP_FREE_USLUGI";
             string stored_pro = "H_SP_FREE_USLUGI(@d,@d1)";
-            Spravka12(sPath, stored_pro);
+            SpravkaFreeUslugi(sPath, stored_pro);
         }
-        private void Spravka12(string gPath, string stored_pro)
+        private void SpravkaFreeUslugi(string gPath, string stored_pro)
         {
             BRAVOVIO_Info.BRAVOVIOInfo f = new BRAVOVIO_Info.BRAVOVIOInfo();
             f.DbConnection = mainConn;
@@ -1638,7 +1638,7 @@ namespace BelnoVio
             Class_Hotel_Stored_Pro.sp_Free_Uslugi_Hotel();
             string sPath = otchetDir + "H_SP_FREE_USLUGI_HOTEL";
             string stored_pro = "H_SP_FREE_USLUGI_HOTEL(@d,@d1,@ID_HOTEL_P)";
-            Spravka12(sPath, stored_pro);
+            SpravkaFreeUslugi(sPath, stored_pro);
         }
 
         private void къмБизнесНавигаторToolStripMenuItem_Click(object sender, EventArgs e)

@@ -289,8 +289,8 @@ namespace BelnoVio
             this.txtPaySum2.Tag = "";
             this.txtPaySum2.Text = "0.00";
             this.txtPaySum2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtPaySum2.Validated += new System.EventHandler(this.txtPaySum2_Validated);
-            this.txtPaySum2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress_1);
+            this.txtPaySum2.Validated += new System.EventHandler(this.txtPaySum_Validated);
+            this.txtPaySum2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaySum_KeyPress);
             // 
             // label9
             // 
@@ -328,8 +328,8 @@ namespace BelnoVio
             this.txtPaySum1.Text = "0.00";
             this.txtPaySum1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPaySum1.TextChanged += new System.EventHandler(this.txtPaySum1_TextChanged);
-            this.txtPaySum1.Validated += new System.EventHandler(this.txtPaySum2_Validated);
-            this.txtPaySum1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress_1);
+            this.txtPaySum1.Validated += new System.EventHandler(this.txtPaySum_Validated);
+            this.txtPaySum1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPaySum_KeyPress);
             // 
             // label2
             // 
@@ -490,10 +490,10 @@ namespace BelnoVio
             {
                 comboClient.ValueMember = "ID";
                 comboClient.DisplayMember = "NAME";
-                string strSQL = "SELECT * FROM H_CLIENTS WHERE ID=" + id_clients[0].ToString();
+                string strSQL = "SELECT * FROM H_CLIENTS WHERE ID=" + id_clients[0];
                 for (int i = 1; i < id_clients.Length; i++)
                 {
-                    strSQL += " OR ID=" + id_clients[i].ToString();
+                    strSQL += " OR ID=" + id_clients[i];
                 }
                 comboClient.DataSource = Class_Hotel_Utils.fillDataTable(strSQL, Form1.mainConn);
             }
@@ -653,12 +653,12 @@ namespace BelnoVio
             string strOsnovanieSql = (_OSNOVANIE_PAY ?? "").Replace("'", "''");
             string strDocTypeSql = (strDocType ?? "").Replace("'", "''");
 
-            string daOtITIB_ID_CLIENT = this._ID_CLIENT;
+            string idClient = this._ID_CLIENT;
 
             // A chosen client overrides the stay's client on both payment rows. The checkbox is
             // only enabled when id_clients is not empty.
             if (checkBox1.Checked)
-                daOtITIB_ID_CLIENT = comboClient.SelectedValue.ToString();
+                idClient = comboClient.SelectedValue.ToString();
             string[] SQL = new string[12];
             // Without a chosen desk the payment is booked to the hotel's default desk, the one
             // its sum is added to below.
@@ -686,7 +686,7 @@ namespace BelnoVio
                             + "'" + strDocTypeSql + "',"
                             + strDocNomer + ","
                             + strDocData + ","
-                            + daOtITIB_ID_CLIENT + ","
+                            + idClient + ","
                             + _ID_FIRM
                             + ")";
 
@@ -722,7 +722,7 @@ namespace BelnoVio
                             + "'" + strDocTypeSql + "',"
                             + strDocNomer + ","
                             + strDocData + ","
-                            + daOtITIB_ID_CLIENT + ","
+                            + idClient + ","
                             + _ID_FIRM
                             + ")";
 
@@ -763,7 +763,7 @@ namespace BelnoVio
             ffd._strUserName = Form1._USER_NAME;
             ffd._strReportFile = Application.StartupPath + @"\GalleNia\Factura\Faktura.bravovioR";
             ffd._strReportPath = Application.StartupPath + @"\GalleNia\Factura\";
-            ffd._delegatSetTable = new TorsaVel.formFacturi.SetTable(Class_Hotel_Utils.fillDataTable);
+            ffd._delegatGetTable = new TorsaVel.formFacturi.GetTable(Class_Hotel_Utils.fillDataTable);
             ffd._delegateDeleteOrAnuliraneFacturi = new TorsaVel.formFacturi.DeleteOrAnuliraneFacturi(Class_Hotel_Insert.DeleteOrAnuliraneFacturi);
             ffd.cmbTypPay.DataSource = Class_Hotel_Utils.fillDataTable("SELECT ID,NAME FROM H_TYPE_PAYS");
             ffd.cmbTypPay.ValueMember = "Id";
@@ -829,41 +829,41 @@ namespace BelnoVio
         {
             SetPaySums();
             decimal cash = 0;
-            decimal chek = 0;
-            decimal debit = 0;
-            decimal c4 = 0;
-            decimal c5 = 0;
-            decimal c6 = 0;
+            decimal bankTransfer = 0;
+            decimal cheque = 0;
+            decimal credit = 0;
+            decimal debitCard = 0;
+            decimal barter = 0;
 
             // Type IDs 1 to 6 map to the six payment slots sent to the fiscal printer. Any other
             // ID leaves every slot at zero for that payment.
             if (comboPayType.SelectedValue.ToString() == "1")
                 cash = Convert.ToDecimal(txtPaySum1.Text);
             if (comboPayType.SelectedValue.ToString() == "2")
-                chek = Convert.ToDecimal(txtPaySum1.Text);
+                bankTransfer = Convert.ToDecimal(txtPaySum1.Text);
             if (comboPayType.SelectedValue.ToString() == "3")
-                debit = Convert.ToDecimal(txtPaySum1.Text);
+                cheque = Convert.ToDecimal(txtPaySum1.Text);
             if (comboPayType.SelectedValue.ToString() == "4")
-                c4 = Convert.ToDecimal(txtPaySum1.Text);
+                credit = Convert.ToDecimal(txtPaySum1.Text);
             if (comboPayType.SelectedValue.ToString() == "5")
-                c5 = Convert.ToDecimal(txtPaySum1.Text);
+                debitCard = Convert.ToDecimal(txtPaySum1.Text);
             if (comboPayType.SelectedValue.ToString() == "6")
-                c6 = Convert.ToDecimal(txtPaySum1.Text);
+                barter = Convert.ToDecimal(txtPaySum1.Text);
 
             // The second payment type is checked after the first; when both combos select the same
             // type, the two sums are added.
             if (comboPayType1.SelectedValue.ToString() == "1")
                 cash += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "2")
-                chek += Convert.ToDecimal(txtPaySum2.Text);
+                bankTransfer += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "3")
-                debit += Convert.ToDecimal(txtPaySum2.Text);
+                cheque += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "4")
-                c4 += Convert.ToDecimal(txtPaySum2.Text);
+                credit += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "5")
-                c5 += Convert.ToDecimal(txtPaySum2.Text);
+                debitCard += Convert.ToDecimal(txtPaySum2.Text);
             if (comboPayType1.SelectedValue.ToString() == "6")
-                c6 += Convert.ToDecimal(txtPaySum2.Text);
+                barter += Convert.ToDecimal(txtPaySum2.Text);
 
             FormPrint ffb = new FormPrint();
             DataTable tbl = FormPrint._CreateTable();
@@ -874,7 +874,7 @@ namespace BelnoVio
             {
                 string sumAll = (Convert.ToDecimal(txtPaySum1.Text) + Convert.ToDecimal(txtPaySum2.Text)).ToString("F2");
                 tbl.Rows.Add("", label1.Text, "1", sumAll, Class_Hotel_GetData.getVAT_ROOM(Form1._ID_HOTEL), "0",
-                    sumAll, cash.ToString("F2"), chek.ToString("F2"), debit.ToString("F2"), c4.ToString("F2"), c5.ToString("F2"), c6.ToString("F2"));
+                    sumAll, cash.ToString("F2"), bankTransfer.ToString("F2"), cheque.ToString("F2"), credit.ToString("F2"), debitCard.ToString("F2"), barter.ToString("F2"));
             }
             else
             {
@@ -891,11 +891,11 @@ namespace BelnoVio
                         data1["OTSTAPKA", i].Value.ToString(),
                         data1["PAY_SUM", i].Value.ToString(),
                         cash.ToString("F2"),
-                        chek.ToString("F2"),
-                        debit.ToString("F2"),
-                        c4.ToString("F2"),
-                        c5.ToString("F2"),
-                        c6.ToString("F2")
+                        bankTransfer.ToString("F2"),
+                        cheque.ToString("F2"),
+                        credit.ToString("F2"),
+                        debitCard.ToString("F2"),
+                        barter.ToString("F2")
                         );
                 }
             }
@@ -947,7 +947,7 @@ namespace BelnoVio
         #endregion
 
         #region == Event ==
-        private void textBox1_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void txtPaySum_KeyPress(object sender, KeyPressEventArgs e)
         {
             e = Class_Hotel_Utils.isDOUBLE(sender, e);
         }
@@ -975,7 +975,7 @@ namespace BelnoVio
         /// <summary>
         /// Shared by both sum fields, so an empty field shows 0.00 after focus leaves it.
         /// </summary>
-        private void txtPaySum2_Validated(object sender, EventArgs e)
+        private void txtPaySum_Validated(object sender, EventArgs e)
         {
             if ((sender as TextBox).Text == "")
                 (sender as TextBox).Text = "0.00";

@@ -276,7 +276,7 @@ namespace TorsaVel
 			this.btnNewRow.TabIndex = 34;
 			this.btnNewRow.Text = "Нов ред";
 			this.btnNewRow.UseVisualStyleBackColor = true;
-			this.btnNewRow.Click += new System.EventHandler(this.button1_Click);
+			this.btnNewRow.Click += new System.EventHandler(this.btnNewRow_Click);
 			// 
 			// txtSuma
 			// 

@@ -43,7 +43,7 @@ namespace TorsaVel
 		public string _strReportPath;
 
 		public delegate GalbeTix.BRAVOVIOSys.struct_Partner GetPartnerRow(object idFirdm, object isFirma, FbConnection dbCon);
-		public delegate bool SaveFacturi(int z,object intD,
+		public delegate bool SaveFacturi(int action,object intD,
 			object ID_OBECT,object idEditFactura,
 			string intNomerF, object intTypFactura, 
 			object strToFacturaNo, object intTypIzvestie, 
@@ -73,13 +73,13 @@ namespace TorsaVel
 
 		public delegate bool SetFirmaFacturaOrProformaNomer(int intT ,
 			object idFirma, object Nomer, FbConnection dbCon);
-		public delegate System.Data.DataTable SetTable(string atrSql, FbConnection dbCon);
-		public delegate bool DeleteOrAnuliraneFacturi(int z, object idEditFactura, object dtDateEdit, FbConnection dbCon);
+		public delegate System.Data.DataTable GetTable(string atrSql, FbConnection dbCon);
+		public delegate bool DeleteOrAnuliraneFacturi(int action, object idEditFactura, object dtDateEdit, FbConnection dbCon);
 
 		public GetPartnerRow _delegat_GetPartnerRow;
 		public SetFirmaFacturaOrProformaNomer _delegtaSetFirmaFacturaOrProformaNomer;
 		public SaveFacturi _delegateSaveFacturi;
-		public SetTable _delegatSetTable;
+		public GetTable _delegatGetTable;
 		public DeleteOrAnuliraneFacturi _delegateDeleteOrAnuliraneFacturi;
 
 		public string _strIzdatelName = "";
@@ -122,7 +122,7 @@ namespace TorsaVel
 		int int_Suma = 7;
 
 		//Scope Variables
-		string _decSep = NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator.ToString();
+		string _decSep = NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator;
 		/// <summary>
 		/// Typing buffer for the current grid cell. The grid is read-only, so cell values are built
 		/// here one key at a time, and it is reset whenever the current cell changes.
@@ -172,34 +172,34 @@ namespace TorsaVel
 				gridSdrFactura.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
 				gridSdrFactura.Columns[0].DefaultCellStyle.BackColor = Color.Silver;
 
-				gridSdrFactura.Columns[1].HeaderText = "Стока/Услуга";
-				gridSdrFactura.Columns[1].Width = 270;
+				gridSdrFactura.Columns[int_Artikul].HeaderText = "Стока/Услуга";
+				gridSdrFactura.Columns[int_Artikul].Width = 270;
 
-				gridSdrFactura.Columns[2].HeaderText = "Мярка";
-				gridSdrFactura.Columns[2].Width = 65;
+				gridSdrFactura.Columns[int_Measure].HeaderText = "Мярка";
+				gridSdrFactura.Columns[int_Measure].Width = 65;
 
-				gridSdrFactura.Columns[3].HeaderText = "Количество";
-				gridSdrFactura.Columns[3].Width = 80;
-				gridSdrFactura.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
+				gridSdrFactura.Columns[int_Kol].HeaderText = "Количество";
+				gridSdrFactura.Columns[int_Kol].Width = 80;
+				gridSdrFactura.Columns[int_Kol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
 
-				gridSdrFactura.Columns[4].HeaderText = "Цена ДДС";
-				gridSdrFactura.Columns[4].Width = 90;
-				gridSdrFactura.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
+				gridSdrFactura.Columns[int_PriceDDS].HeaderText = "Цена ДДС";
+				gridSdrFactura.Columns[int_PriceDDS].Width = 90;
+				gridSdrFactura.Columns[int_PriceDDS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
 
-				gridSdrFactura.Columns[5].HeaderText = "д.г.";
-				gridSdrFactura.Columns[5].Width = 30;
+				gridSdrFactura.Columns[int_VatGroup].HeaderText = "д.г.";
+				gridSdrFactura.Columns[int_VatGroup].Width = 30;
 
-				gridSdrFactura.Columns[6].HeaderText = "Цена";
-				gridSdrFactura.Columns[6].Width = 85;
-				gridSdrFactura.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
-				gridSdrFactura.Columns[6].DefaultCellStyle.Format = "N2";
-				gridSdrFactura.Columns[6].DefaultCellStyle.BackColor = Color.Silver;
+				gridSdrFactura.Columns[int_Price].HeaderText = "Цена";
+				gridSdrFactura.Columns[int_Price].Width = 85;
+				gridSdrFactura.Columns[int_Price].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
+				gridSdrFactura.Columns[int_Price].DefaultCellStyle.Format = "N2";
+				gridSdrFactura.Columns[int_Price].DefaultCellStyle.BackColor = Color.Silver;
 
-				gridSdrFactura.Columns[7].HeaderText = "Сума";
-				gridSdrFactura.Columns[7].Width = 90;
-				gridSdrFactura.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
-				gridSdrFactura.Columns[7].DefaultCellStyle.Format = "N2";
-				gridSdrFactura.Columns[7].DefaultCellStyle.BackColor = Color.Silver;
+				gridSdrFactura.Columns[int_Suma].HeaderText = "Сума";
+				gridSdrFactura.Columns[int_Suma].Width = 90;
+				gridSdrFactura.Columns[int_Suma].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
+				gridSdrFactura.Columns[int_Suma].DefaultCellStyle.Format = "N2";
+				gridSdrFactura.Columns[int_Suma].DefaultCellStyle.BackColor = Color.Silver;
 
 				txtSustavilName.Text = _strIzdatelName;
 				// Recomputes the net prices and totals for any rows passed in before the form was
@@ -491,10 +491,10 @@ namespace TorsaVel
 		}
 
 		/// <summary>
-		/// Saves one call per grid line inside a single transaction. z is 1 for a new invoice and 2
+		/// Saves one call per grid line inside a single transaction. action is 1 for a new invoice and 2
 		/// for an edit, and intD is 1 only on the first line. Returns false when a line failed.
 		/// </summary>
-		private bool SaveFactura(int z)
+		private bool SaveFactura(int action)
 		{
 			int intD = 1;
 			DateTime dtDataEdit = DateTime.Now;
@@ -507,7 +507,7 @@ namespace TorsaVel
 
 			foreach (DataRow row in DataFactura.Rows)
 			{
-				if (!_delegateSaveFacturi(z, intD, 
+				if (!_delegateSaveFacturi(action, intD, 
 					_OBECT_ID,idEditFactura,
 					txtFacturaNo.Text,
 					GetTypFactura() , txtKumFacturaNO.Text,
@@ -621,7 +621,7 @@ namespace TorsaVel
 		{
 			
 			formFacturiSaved frmSaved = new formFacturiSaved();
-			frmSaved.setTable = _delegatSetTable;
+			frmSaved.getTable = _delegatGetTable;
 			frmSaved._OBECT_ID = _OBECT_ID;
 			
 			frmSaved._strSpName = _strSpName;
@@ -771,7 +771,7 @@ namespace TorsaVel
 			txtProcent.Text = "20";
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnNewRow_Click(object sender, EventArgs e)
 		{
 			// Each new line gets the next line number and defaults to VAT group Б.
 			DataRow newRow = DataFactura.NewRow();
@@ -803,7 +803,6 @@ namespace TorsaVel
 					// key is appended. The whole buffer then becomes the cell value.
 					if (e.KeyChar == 8 && !string.IsNullOrEmpty(strText)) strText = strText.Remove(strText.Length - 1);
 					else if (e.KeyChar != 8 && e.KeyChar != 32) strText += e.KeyChar;
-					if (strText == "") strText = "";
 					gridSdrFactura.CurrentRow.Cells[int_Artikul].Value = GalbeTix.BRAVOVIOSys.StrToDbNull(strText);
 					// The buffer is cut to 80 characters after it has been written to the cell, so
 					// the cap applies from the next key.
@@ -943,10 +942,9 @@ namespace TorsaVel
 		{
 			if (CheckFactura())
 			{
-				DataTable tblFactura = null;
-				tblFactura = CreateDataTableFactura(true);
+				DataTable tblFactura = CreateDataTableFactura(true);
 
-				GalleNiaAssembly.GalleNias Rpt = new GalleNiaAssembly.GalleNias(_strReportPath, "Faktura", tblFactura);
+				new GalleNiaAssembly.GalleNias(_strReportPath, "Faktura", tblFactura);
 			}
 		}
 
@@ -1223,8 +1221,7 @@ namespace TorsaVel
 		{
 			if (CheckFactura())
 			{
-				DataTable tblFactura = null;
-				tblFactura = CreateDataTableFactura(true);
+				DataTable tblFactura = CreateDataTableFactura(true);
 				DralaLor.GalleNiaViewr.BRAVOVIO_PrintSet DeffPrinter = DralaLor.GalleNiaViewr.SetPrinter();
 
 				int intCopyCount = 1;
@@ -1312,8 +1309,7 @@ namespace TorsaVel
 		{
 			if (CheckFactura())
 			{
-				DataTable tblFactura = null;
-				tblFactura = CreateDataTableFactura(true);
+				DataTable tblFactura = CreateDataTableFactura(true);
 				DralaLor.GalleNiaViewr.BRAVOVIO_PrintSet DeffPrinter = DralaLor.GalleNiaViewr.SetPrinter();
 				DralaLor.GalleNiaViewr.GalleNiaExecute(_strReportFile, true, DeffPrinter.PrinterName, 1, DeffPrinter.Horizontal, tblFactura);
 

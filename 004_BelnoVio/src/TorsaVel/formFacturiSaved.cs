@@ -87,7 +87,7 @@ namespace TorsaVel
 		/// Table the line items are read from, filtered by IdFactura.
 		/// </summary>
 		public string _strTableSdrName;
-		public formFacturi.SetTable setTable;
+		public formFacturi.GetTable getTable;
 		public formFacturi.DeleteOrAnuliraneFacturi deleteOrAnuliraneFactura;
 
 		/// <summary>
@@ -392,7 +392,6 @@ namespace TorsaVel
 			// 00:00:00 and 23:59:59. The first search therefore covers the whole current day.
 			this.dtDateDo.Value = DateTime.Now.Date;
 			this.dtDateOt.Value = this.dtDateDo.Value;
-            bCon = new BindingContext();
             bCon = this.BindingContext;
 		}
 
@@ -404,7 +403,7 @@ namespace TorsaVel
 			DialogResult = DialogResult.Cancel;
 		}
 
-		private void FillDataFacturi(string tt, string dd, string tt1, string dd1)
+		private void FillDataFacturi(string timeOt, string dateOt, string timeDo, string dateDo)
 		{
 			FbCommand _db = new FbCommand();
 			// The GROUP BY lists every selected column, so identical rows returned by the
@@ -416,14 +415,14 @@ namespace TorsaVel
 			// The date picker texts are parsed back in the current culture, and the time (as
 			// hh:mm:ss) is added to the date. For example, date 06.11.2007 plus 23:59:59 gives
 			// 06.11.2007 23:59:59.
-			DateTime dt = DateTime.Parse(dd);
-			TimeSpan ts = TimeSpan.Parse(tt);
+			DateTime dt = DateTime.Parse(dateOt);
+			TimeSpan ts = TimeSpan.Parse(timeOt);
 			dt += ts;
 
 			_db.Parameters.Add("@d", FbDbType.TimeStamp).Value = dt;
 
-			dt = DateTime.Parse(dd1);
-			ts = TimeSpan.Parse(tt1);
+			dt = DateTime.Parse(dateDo);
+			ts = TimeSpan.Parse(timeDo);
 			dt += ts;
 			_db.Parameters.Add("@d1", FbDbType.TimeStamp).Value = dt;
 
@@ -490,7 +489,6 @@ namespace TorsaVel
 			_db.Dispose();
 			_da.Dispose();
 
-			DataView dv =table.DefaultView;
 		}
 
 		private void btnLoad_Click(object sender, EventArgs e)
@@ -560,7 +558,7 @@ namespace TorsaVel
 			// Suma is computed in the query as Kol * Price, so Kol 3 at Price 10.00 gives 30.00.
 			// The id is placed directly into the text, so idFac must be the numeric id from the
 			// grid.
-			DataTable _tab = setTable("SELECT Articul, Measure, Kol, PriceSDDS, Price, Vat_Group ,(Kol * Price) as Suma FROM " +
+			DataTable _tab = getTable("SELECT Articul, Measure, Kol, PriceSDDS, Price, Vat_Group ,(Kol * Price) as Suma FROM " +
 				 this._strTableSdrName + " WHERE IdFactura =" + idFac, _dbConnection);
 
 
@@ -592,7 +590,7 @@ namespace TorsaVel
 		{
             if (grid.CurrentRow != null)
             {
-                if (BRAVOVIO_Utils.BRAVOVIOUtils.MessageBoxReturn("Желаете ли да изтриете фактурата", "", 2))
+                if (BRAVOVIO_Utils.BRAVOVIOUtils.MessageBoxReturn("Желаете ли да изтриете фактурата", "", BRAVOVIO_Utils.BRAVOVIOLib.YesNo))
                 {
                     // Code 3 requests deletion. Only this action removes the row from the grid, so
                     // the list stays in step without reloading.
@@ -607,7 +605,7 @@ namespace TorsaVel
 		{
 			if (grid.CurrentRow != null)
 			{
-                if (BRAVOVIO_Utils.BRAVOVIOUtils.MessageBoxReturn("Желаете ли да анулирате фактурата", "", 2))
+                if (BRAVOVIO_Utils.BRAVOVIOUtils.MessageBoxReturn("Желаете ли да анулирате фактурата", "", BRAVOVIO_Utils.BRAVOVIOLib.YesNo))
                 {
                     // Code 4 requests cancellation. The row stays visible because a cancelled
                     // invoice is still listed.
