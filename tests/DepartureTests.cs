@@ -129,6 +129,19 @@ namespace Tests
             Assert.Equal(100m, Db.Scalar("SELECT TYPE_1 FROM H_KASI WHERE ID=1"));
             Assert.Equal(43m, Db.Scalar("SELECT TYPE_2 FROM H_KASI WHERE ID=1"));
             Assert.Equal("", formParametri._TYPE_DOC);
+
+            // A first sum typed without decimals, with the second payment unticked, is booked alone.
+            Hotel(true);
+            Ui.Run(() => { formNapuskasti f = Napuskasti(); Click(f, "Сметка"); f.Dispose(); }, d =>
+            {
+                formReservationPay p = d as formReservationPay;
+                if (p == null) return;
+                p.txtPaySum1.Text = "30";
+                Get<CheckBox>(p, "checkBox2").Checked = false;
+                Click(p, "Плащане");
+            });
+            Assert.Equal(new[] { "1|30" }, Class_Hotel_Utils.fillDataTable("SELECT PAY_TYPE,SUMA FROM H_NASTANI_PAYS WHERE ID>1")
+                .Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToInt32(r[1])));
         }
 
         [Fact]

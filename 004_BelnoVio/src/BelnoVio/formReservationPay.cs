@@ -917,10 +917,12 @@ namespace BelnoVio
         /// <summary>
         /// Empty or unparseable text in either field becomes 0.00, and valid input is reformatted
         /// to two decimals, e.g. "12.5" becomes "12.50". The second sum is 0.00 while its box is
-        /// unchecked. Every action button calls this before reading the sums.
+        /// unchecked. Every action button calls this before reading the sums. The first sum's
+        /// reformat does not split the total again, so a second sum that is unticked or typed stays.
         /// </summary>
         private void SetPaySums()
         {
+            txtPaySum1.TextChanged -= txtPaySum1_TextChanged;
             if (txtPaySum1.Text == "")
                 txtPaySum1.Text = "0.00";
             if (txtPaySum2.Text == "" || !checkBox2.Checked)
@@ -943,6 +945,7 @@ namespace BelnoVio
             {
                 txtPaySum2.Text = "0.00";
             }
+            txtPaySum1.TextChanged += txtPaySum1_TextChanged;
         }
         #endregion
 
