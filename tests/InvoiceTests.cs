@@ -140,8 +140,10 @@ namespace Tests
                 Ui.Find<ComboBox>(f, c => c.Name == "cmbFirmaPoluchatel").SelectedValue = 2;
                 f.cmbTypPay.Text = "банков превод";
                 Click(f, "Запис");
+                // Saved again, the invoice is rewritten under its number, not stored a second time.
+                Click(f, "Запис");
             });
-            Assert.Equal(3, seen.Count);
+            Assert.Equal(4, seen.Count);
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM H_FACTURI WHERE NOMER=41 AND TYPFACTURA=1 AND NAMEF='Хотел ООД' AND ISDDSF=1 AND NAMEP='Клиент ЕООД' AND ISDDSP=0 AND ID_OBECT=1"));
             Assert.Equal(34.70m, Convert.ToDecimal(Db.Scalar("SELECT SUM(KOL*PRICESDDS) FROM H_FACTURI_SDR")));
             Assert.Equal(42, Db.Count("SELECT FACT_N FROM H_FIRMS WHERE ID=0"));

@@ -17,10 +17,11 @@ namespace BelnoVio
 
         /// <summary>
         /// One invoice line, in the transaction of command. The first line (intD 1) also writes the
-        /// header: a new invoice (action 1) or the edited one (action 2), whose old lines it removes.
+        /// header: a new invoice (action 1), whose id it hands back in idEditFactura, or the edited
+        /// one (action 2), whose old lines it removes.
         /// </summary>
         public static bool SaveFacturi(int action, object intD,
-            object ID_OBECT, object idEditFactura,
+            object ID_OBECT, ref object idEditFactura,
             string intNomerF, object intTypFactura,
             object strToFacturaNo, object intTypIzvestie,
             object strOpisanieIzvestie, object strMestoiIzdavane,
@@ -57,7 +58,7 @@ namespace BelnoVio
                     {
                         command.CommandText = "SELECT GEN_ID(H_GEN_H_FACTURI,1) FROM RDB$DATABASE";
                         command.Parameters.Clear();
-                        idFactura = command.ExecuteScalar();
+                        idEditFactura = idFactura = command.ExecuteScalar();
                         sql = "INSERT INTO H_FACTURI (" + string.Join(",", cols) + ",ID) VALUES (@p0";
                         for (int i = 1; i <= cols.Length; i++) sql += ",@p" + i;
                         sql += ")";

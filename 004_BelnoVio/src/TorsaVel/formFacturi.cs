@@ -29,8 +29,8 @@ namespace TorsaVel
 		string _pay6 = "бартер";
 
 		/// <summary>
-		/// True while a saved invoice loaded through btnEditFactura is on the form. It picks save
-		/// mode 2 over 1 and stops the next invoice number from being advanced.
+		/// True while a saved invoice, loaded through btnEditFactura or just saved as new, is on the
+		/// form. It picks save mode 2 over 1 and stops the next invoice number from being advanced.
 		/// </summary>
 		bool bolEDIT = false;
 
@@ -44,7 +44,7 @@ namespace TorsaVel
 
 		public delegate GalbeTix.BRAVOVIOSys.struct_Partner GetPartnerRow(object idFirdm, object isFirma, FbConnection dbCon);
 		public delegate bool SaveFacturi(int action,object intD,
-			object ID_OBECT,object idEditFactura,
+			object ID_OBECT,ref object idEditFactura,
 			string intNomerF, object intTypFactura, 
 			object strToFacturaNo, object intTypIzvestie, 
 			object strOpisanieIzvestie, object strMestoiIzdavane, 
@@ -104,8 +104,8 @@ namespace TorsaVel
 		object isDDSF = null;
 		object isDDFP = null;
 		/// <summary>
-		/// Id of the invoice being edited, as returned by the saved-invoice dialog. It stays null
-		/// for a new invoice.
+		/// Id of the invoice being edited, as returned by the saved-invoice dialog or handed back by
+		/// the save of a new invoice. It is null for a new invoice until it is saved.
 		/// </summary>
 		object idEditFactura = null;
 
@@ -508,7 +508,7 @@ namespace TorsaVel
 			foreach (DataRow row in DataFactura.Rows)
 			{
 				if (!_delegateSaveFacturi(action, intD, 
-					_OBECT_ID,idEditFactura,
+					_OBECT_ID,ref idEditFactura,
 					txtFacturaNo.Text,
 					GetTypFactura() , txtKumFacturaNO.Text,
 					GetTypIzvestie(), txtOpisanieIzvestie.Text,
@@ -547,7 +547,7 @@ namespace TorsaVel
 			command.Transaction.Commit();
 
 			// The counter is advanced only after a commit, and only for new invoices. An edit
-			// keeps its existing number.
+			// keeps its existing number; a saved new invoice is held as an edit from then on.
 			if (!bolEDIT)
 			{
 				int intF = 1;
@@ -555,7 +555,7 @@ namespace TorsaVel
 				if (rbtnProFormFactura.Checked) intF = 2;
 				_delegtaSetFirmaFacturaOrProformaNomer(intF,_Firma.Id,
 					(long.Parse(txtFacturaNo.Text) + 1), _fbConnection);
-
+				bolEDIT = true;
 			}
 			MessageBox.Show("Фактурата е записана!");
 			return true;
