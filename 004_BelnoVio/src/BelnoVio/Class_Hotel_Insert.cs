@@ -11,14 +11,9 @@ namespace BelnoVio
     class Class_Hotel_Insert
     {
         /// <summary>
-        /// Id of the invoice whose lines are being written: set by the call with intD 1.
-        /// </summary>
-        static object idFactura;
-
-        /// <summary>
         /// One invoice line, in the transaction of command. The first line (intD 1) also writes the
-        /// header: a new invoice (action 1), whose id it hands back in idEditFactura, or the edited
-        /// one (action 2), whose old lines it removes.
+        /// header: a new invoice (action 1), whose id it hands back in idEditFactura for the lines
+        /// that follow and for later saves, or the edited one (action 2), whose old lines it removes.
         /// </summary>
         public static bool SaveFacturi(int action, object intD,
             object ID_OBECT, ref object idEditFactura,
@@ -58,7 +53,7 @@ namespace BelnoVio
                     {
                         command.CommandText = "SELECT GEN_ID(H_GEN_H_FACTURI,1) FROM RDB$DATABASE";
                         command.Parameters.Clear();
-                        idEditFactura = idFactura = command.ExecuteScalar();
+                        idEditFactura = command.ExecuteScalar();
                         sql = "INSERT INTO H_FACTURI (" + string.Join(",", cols) + ",ID) VALUES (@p0";
                         for (int i = 1; i <= cols.Length; i++) sql += ",@p" + i;
                         sql += ")";
@@ -66,17 +61,16 @@ namespace BelnoVio
                     else
                     {
                         // An edit keeps the time it was first saved, by which the saved list finds it.
-                        idFactura = idEditFactura;
                         sql = "UPDATE H_FACTURI SET ";
                         for (int i = 0; i < cols.Length - 1; i++) sql += (i > 0 ? "," : "") + cols[i] + "=@p" + i;
                         sql += " WHERE ID=@p" + cols.Length;
-                        Exec(command, "DELETE FROM H_FACTURI_SDR WHERE IDFACTURA=@p0", idFactura);
+                        Exec(command, "DELETE FROM H_FACTURI_SDR WHERE IDFACTURA=@p0", idEditFactura);
                     }
-                    vals[cols.Length] = idFactura;
+                    vals[cols.Length] = idEditFactura;
                     Exec(command, sql, vals);
                 }
                 Exec(command, "INSERT INTO H_FACTURI_SDR (IDFACTURA,ID_OBECT,ARTICUL,MEASURE,KOL,PRICE,VAT_GROUP,PRICESDDS) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)",
-                    idFactura, ID_OBECT, strArticul, strMeasure, Num(decKol), Num(decPrice), strVatGroup, Num(decPriceDDS));
+                    idEditFactura, ID_OBECT, strArticul, strMeasure, Num(decKol), Num(decPrice), strVatGroup, Num(decPriceDDS));
                 return true;
             }
             catch (Exception ex)
