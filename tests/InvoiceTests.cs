@@ -140,7 +140,9 @@ namespace Tests
                 Ui.Find<ComboBox>(f, c => c.Name == "cmbFirmaPoluchatel").SelectedValue = 2;
                 f.cmbTypPay.Text = "банков превод";
                 Click(f, "Запис");
-                // Saved again, the invoice is rewritten under its number, not stored a second time.
+                // Held as saved, its type can't be switched to a pro-forma; saved again, the invoice
+                // is rewritten under its number, not stored a second time.
+                Assert.False(Ui.Find<RadioButton>(f, r => r.Name == "rbtnProFormFactura").Enabled);
                 Click(f, "Запис");
             });
             Assert.Equal(4, seen.Count);

@@ -547,7 +547,8 @@ namespace TorsaVel
 			command.Transaction.Commit();
 
 			// The counter is advanced only after a commit, and only for new invoices. An edit
-			// keeps its existing number; a saved new invoice is held as an edit from then on.
+			// keeps its existing number; a saved new invoice is held as an edit from then on,
+			// and as for a loaded edit its type can no longer be switched.
 			if (!bolEDIT)
 			{
 				int intF = 1;
@@ -556,6 +557,8 @@ namespace TorsaVel
 				_delegtaSetFirmaFacturaOrProformaNomer(intF,_Firma.Id,
 					(long.Parse(txtFacturaNo.Text) + 1), _fbConnection);
 				bolEDIT = true;
+				rbtnProFormFactura.Enabled = false;
+				rbtnFactura.Enabled = false;
 			}
 			MessageBox.Show("Фактурата е записана!");
 			return true;
